@@ -26,7 +26,7 @@ namespace tippcalc
             string sql = "";
             try
             {
-                String connectionString = "Server=127.0.0.1;uid=odds;pwd=YOUR_PASSWORD;database=odds;Allow User Variables=True;Connection Timeout=15;default command timeout=15;convert zero datetime=True";
+                String connectionString = myConnectionString;
                 using (MySqlConnection connection = new MySqlConnection(connectionString))
                 {
                     connection.Open();
@@ -141,7 +141,7 @@ namespace tippcalc
                 {
                     try
                     {
-                        String connectionString = "Server=127.0.0.1;uid=odds;pwd=YOUR_PASSWORD;database=odds;Allow User Variables=True;Connection Timeout=15;default command timeout=15;convert zero datetime=True";
+                        String connectionString = myConnectionString;
                         // Cleared before the queries so a failed load does not leave the previous
                         // match's rows mixed in.
                         dataGridView2.Rows.Clear();

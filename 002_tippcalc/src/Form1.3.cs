@@ -7,7 +7,7 @@ using System.Security.Cryptography.X509Certificates;
 using MySql.Data.MySqlClient;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Diagnostics;
-using tippcalc.Data;
+using static tippcalc.Data;
 using Newtonsoft.Json;
 namespace tippcalc
 {

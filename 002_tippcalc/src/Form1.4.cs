@@ -395,7 +395,7 @@ namespace tippcalc
         private void ellenőrzésToolStripMenuItem_Click(object sender, EventArgs e)
         {
             
-            Form2 NewForm = new Form2();
+            Form3 NewForm = new Form3(this);
             NewForm.ShowDialog();
         }
         

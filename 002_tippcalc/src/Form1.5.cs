@@ -291,170 +291,7 @@ namespace tippcalc
                                                         {
                                                             driver.FindElement(By.XPath("//a[@href='" + meccslink + "']")).Click();
                                                             string mindentartalmazooldal = driver.PageSource;
-                                                            oldal = mindentartalmazooldal.Substring(mindentartalmazooldal.IndexOf("<h1", StringComparison.CurrentCultureIgnoreCase));
-                                                            string szakasz = oldal.Substring(0, oldal.IndexOf("</h1>", StringComparison.CurrentCultureIgnoreCase));
-                                                            szakasz = szakasz.Substring(szakasz.IndexOf(">") + 1);
-                                                            string csapat1 = szakasz.Split(new string[] { " - " }, StringSplitOptions.None)[0];
-                                                            // A heading without " - " between the team names
-                                                            // throws here and the season entry is handled by the
-                                                            // catch below.
-                                                            string csapat2 = szakasz.Split(new string[] { " - " }, StringSplitOptions.None)[1];
-                                                            csapat1 = csapat1.Replace("&amp;", "&");
-                                                            csapat2 = csapat2.Replace("&amp;", "&");
-                                                            #region eredmény lekérése
-                                                            string idok2 = oldal.Substring(oldal.IndexOf("class=\"date") + 1);
-                                                            idok2 = idok2.Substring(idok2.IndexOf(">") + 1);
-                                                            idok2 = idok2.Substring(0, idok2.IndexOf("<"));
-                                                            string ide = "";
-                                                            if (idok2.Split(new char[] { ',' }).Length >= 3)
-                                                            {
-                                                                ide = idok2.Split(new char[] { ',' })[2].Trim();
-                                                            }
-                                                            // The date text is split on commas: the second part
-                                                            // holds day, month name and year, and a third part,
-                                                            // when present, holds the kick-off time.
-                                                            string ido2 = idok2.Split(new char[] { ',' })[1].Trim().Replace("  ", " ");
-                                                            string ev = ido2.Split(new char[] { ' ' })[2];
-                                                            string nap = ido2.Split(new char[] { ' ' })[0];
-                                                            string honapnev = ido2.Split(new char[] { ' ' })[1];
-                                                            string honap = "";
-                                                            if (honapnev == "Jan") honap = "01";
-                                                            else if (honapnev == "Feb") honap = "02";
-                                                            else if (honapnev == "Mar") honap = "03";
-                                                            else if (honapnev == "Apr") honap = "04";
-                                                            else if (honapnev == "May") honap = "05";
-                                                            else if (honapnev == "Jun") honap = "06";
-                                                            else if (honapnev == "Jul") honap = "07";
-                                                            else if (honapnev == "Aug") honap = "08";
-                                                            else if (honapnev == "Sep") honap = "09";
-                                                            else if (honapnev == "Oct") honap = "10";
-                                                            else if (honapnev == "Nov") honap = "11";
-                                                            else if (honapnev == "Dec") honap = "12";
-                                                            else MessageBox.Show(honapnev);
-                                                            // Builds the date as year.month.day then time, for
-                                                            // example "2019.08.17 15:00".
-                                                            string idopont = ev + "." + honap + "." + nap + " " + ide;
-                                                            string eredmeny = "";
-                                                            try
-                                                            {
-                                                                eredmeny = oldal.Substring(oldal.IndexOf("Final result"));
-                                                                eredmeny = eredmeny.Substring(0, eredmeny.IndexOf("</p>"));
-                                                                eredmeny = eredmeny.Replace("<strong>", "").Replace("</strong>", "").Replace("<span>", "").Replace("</span>", "").Replace("Final result", "").Trim();
-                                                            }
-                                                            catch (Exception)
-                                                            {
-                                                            }
-                                                            #endregion
-                                                            if (eredmeny != "")
-                                                            {
-                                                                // The final score is the first space-separated
-                                                                // token, for example "2:1 (1:0, 1:1)" gives 2 and 1.
-                                                                string vege1 = eredmeny.Split(new char[] { ' ' })[0].Split(new char[] { ':' })[0];
-                                                                string vege2 = eredmeny.Split(new char[] { ' ' })[0].Split(new char[] { ':' })[1];
-                                                                string felido1 = "", felido2 = "";
-                                                                try
-                                                                {
-                                                                    if (eredmeny.IndexOf("(") != -1 && eredmeny.Split(new char[] { ' ' }).Length > 1)
-                                                                    {
-                                                                        // The half-time score is the first bracketed pair
-                                                                        // with brackets and comma removed, so "(1:0,"
-                                                                        // becomes "1:0".
-                                                                        string felido = eredmeny.Split(new char[] { ' ' })[1].Replace("(", "").Replace(")", "").Replace(",", "");
-                                                                        felido1 = felido.Split(new char[] { ':' })[0].Trim();
-                                                                        felido2 = felido.Split(new char[] { ':' })[1].Trim();
-                                                                    }
-                                                                }
-                                                                catch (Exception)
-                                                                {
-                                                                }
-                                                                using (MySqlConnection myConnectionment = new MySqlConnection(myConnectionString2))
-                                                                {
-                                                                    myConnectionment.Open();
-                                                                    try
-                                                                    {
-                                                                        try
-                                                                        {
-                                                                            // A half-time value that is not an integer is
-                                                                            // dropped, and the full-time score is stored in its
-                                                                            // place.
-                                                                            Convert.ToInt32(felido1);
-                                                                        }
-                                                                        catch
-                                                                        {
-                                                                            felido1 = "";
-                                                                        }
-                                                                        try
-                                                                        {
-                                                                            Convert.ToInt32(felido2);
-                                                                        }
-                                                                        catch
-                                                                        {
-                                                                            felido2 = "";
-                                                                        }
-                                                                        sqlcommand = "INSERT INTO eredmenyek2 (blinkek_id, team1, team2, datum, vege1, vege2,felido1, felido2, fontos, bajnokiev, meccslink) VALUES ('" + af.blinkekid.ToString() + "', @team1,@team2, @datum, @vege1, @vege2, @fel1, @fel2, '" + af.fontos.ToString() + "', '" + maxpp.ToString() + "', @meccslink)";
-                                                                        using (MySqlCommand mycommandment = new MySqlCommand(sqlcommand, myConnectionment))
-                                                                        {
-                                                                            mycommandment.Parameters.AddWithValue("@team1", csapat1);
-                                                                            mycommandment.Parameters.AddWithValue("@team2", csapat2);
-                                                                            mycommandment.Parameters.AddWithValue("@datum", idopont);
-                                                                            mycommandment.Parameters.AddWithValue("@vege1", vege1);
-                                                                            mycommandment.Parameters.AddWithValue("@vege2", vege2);
-                                                                            mycommandment.Parameters.AddWithValue("@meccslink", meccslink);
-                                                                            // When no half-time score was read, the final score
-                                                                            // is used for the half-time columns.
-                                                                            if (felido1 == "")
-                                                                                mycommandment.Parameters.AddWithValue("@fel1", vege1);
-                                                                            else
-                                                                                mycommandment.Parameters.AddWithValue("@fel1", Convert.ToInt32(felido1));
-                                                                            if (felido2 == "")
-                                                                                mycommandment.Parameters.AddWithValue("@fel2", vege2);
-                                                                            else
-                                                                                mycommandment.Parameters.AddWithValue("@fel2", Convert.ToInt32(felido2));
-                                                                            mycommandment.ExecuteNonQuery();
-                                                                        }
-                                                                    }
-                                                                    catch (MySqlException mex)
-                                                                    {
-                                                                        // A duplicate-key error means the match already
-                                                                        // exists under the same teams and date, so that row
-                                                                        // gets the new scores and link instead.
-                                                                        if (mex.Message.ToLower().IndexOf("duplicate") != -1)
-                                                                        {
-                                                                            sqlcommand = "UPDATE eredmenyek2 SET vege1=@vege1,vege2=@vege2,felido1=@felido1,felido2=@felido2,meccslink=@meccslink   WHERE team1=@team1 AND team2=@team2 AND datum=@datum";
-                                                                            using (MySqlCommand mycommandfriss = new MySqlCommand(sqlcommand, myConnectionment))
-                                                                            {
-                                                                                mycommandfriss.Parameters.AddWithValue("@team1", csapat1);
-                                                                                mycommandfriss.Parameters.AddWithValue("@team2", csapat2);
-                                                                                if (felido1 == "")
-                                                                                    mycommandfriss.Parameters.AddWithValue("@felido1", vege1);
-                                                                                else
-                                                                                    mycommandfriss.Parameters.AddWithValue("@felido1", Convert.ToInt32(felido1));
-                                                                                if (felido2 == "")
-                                                                                    mycommandfriss.Parameters.AddWithValue("@felido2", vege2);
-                                                                                else
-                                                                                    mycommandfriss.Parameters.AddWithValue("@felido2", Convert.ToInt32(felido2));
-                                                                                mycommandfriss.Parameters.AddWithValue("@vege1", Convert.ToInt32(vege1));
-                                                                                mycommandfriss.Parameters.AddWithValue("@vege2", Convert.ToInt32(vege2));
-                                                                                mycommandfriss.Parameters.AddWithValue("@meccslink", meccslink);
-                                                                                mycommandfriss.Parameters.AddWithValue("@datum", idopont);
-                                                                                mycommandfriss.ExecuteNonQuery();
-                                                                            }
-                                                                        }
-                                                                        else
-                                                                        {
-                                                                            // Any other database error stops the whole run after
-                                                                            // showing the message.
-                                                                            MessageBox.Show(mex.Message + mex.StackTrace + mex.ErrorCode.ToString());
-                                                                            return;
-                                                                        }
-                                                                    }
-                                                                    catch (Exception hiba)
-                                                                    {
-                                                                        MessageBox.Show(hiba.Message + hiba.StackTrace);
-                                                                        return;
-                                                                    }
-                                                                }
-                                                            }
+                                                            if (!meccsmentes(mindentartalmazooldal, meccslink, af, maxpp)) return;
                                                             // Returns to the results page so the next row's link
                                                             // can be clicked.
                                                             driver.Navigate().Back();
@@ -513,6 +350,179 @@ namespace tippcalc
             {
                 MessageBox.Show(ex.Message + ex.StackTrace);
             }
+        }
+        /// <summary>
+        /// Reads a match page of the odds site (teams, date, final and half-time score) and stores
+        /// the match in eredmenyek2 under the league link af and season maxpp. False when a database
+        /// error, already shown, ends the run.
+        /// </summary>
+        private bool meccsmentes(string mindentartalmazooldal, string meccslink, folinkclass af, int maxpp)
+        {
+            string oldal, sqlcommand;
+            oldal = mindentartalmazooldal.Substring(mindentartalmazooldal.IndexOf("<h1", StringComparison.CurrentCultureIgnoreCase));
+            string szakasz = oldal.Substring(0, oldal.IndexOf("</h1>", StringComparison.CurrentCultureIgnoreCase));
+            szakasz = szakasz.Substring(szakasz.IndexOf(">") + 1);
+            string csapat1 = szakasz.Split(new string[] { " - " }, StringSplitOptions.None)[0];
+            // A heading without " - " between the team names
+            // throws here, into the caller's catch.
+            string csapat2 = szakasz.Split(new string[] { " - " }, StringSplitOptions.None)[1];
+            csapat1 = csapat1.Replace("&amp;", "&");
+            csapat2 = csapat2.Replace("&amp;", "&");
+            #region eredmény lekérése
+            string idok2 = oldal.Substring(oldal.IndexOf("class=\"date") + 1);
+            idok2 = idok2.Substring(idok2.IndexOf(">") + 1);
+            idok2 = idok2.Substring(0, idok2.IndexOf("<"));
+            string ide = "";
+            if (idok2.Split(new char[] { ',' }).Length >= 3)
+            {
+                ide = idok2.Split(new char[] { ',' })[2].Trim();
+            }
+            // The date text is split on commas: the second part
+            // holds day, month name and year, and a third part,
+            // when present, holds the kick-off time.
+            string ido2 = idok2.Split(new char[] { ',' })[1].Trim().Replace("  ", " ");
+            string ev = ido2.Split(new char[] { ' ' })[2];
+            string nap = ido2.Split(new char[] { ' ' })[0];
+            string honapnev = ido2.Split(new char[] { ' ' })[1];
+            string honap = "";
+            if (honapnev == "Jan") honap = "01";
+            else if (honapnev == "Feb") honap = "02";
+            else if (honapnev == "Mar") honap = "03";
+            else if (honapnev == "Apr") honap = "04";
+            else if (honapnev == "May") honap = "05";
+            else if (honapnev == "Jun") honap = "06";
+            else if (honapnev == "Jul") honap = "07";
+            else if (honapnev == "Aug") honap = "08";
+            else if (honapnev == "Sep") honap = "09";
+            else if (honapnev == "Oct") honap = "10";
+            else if (honapnev == "Nov") honap = "11";
+            else if (honapnev == "Dec") honap = "12";
+            else MessageBox.Show(honapnev);
+            // Builds the date as year.month.day then time, for
+            // example "2019.08.17 15:00".
+            string idopont = ev + "." + honap + "." + nap + " " + ide;
+            string eredmeny = "";
+            try
+            {
+                eredmeny = oldal.Substring(oldal.IndexOf("Final result"));
+                eredmeny = eredmeny.Substring(0, eredmeny.IndexOf("</p>"));
+                eredmeny = eredmeny.Replace("<strong>", "").Replace("</strong>", "").Replace("<span>", "").Replace("</span>", "").Replace("Final result", "").Trim();
+            }
+            catch (Exception)
+            {
+            }
+            #endregion
+            if (eredmeny != "")
+            {
+                // The final score is the first space-separated
+                // token, for example "2:1 (1:0, 1:1)" gives 2 and 1.
+                string vege1 = eredmeny.Split(new char[] { ' ' })[0].Split(new char[] { ':' })[0];
+                string vege2 = eredmeny.Split(new char[] { ' ' })[0].Split(new char[] { ':' })[1];
+                string felido1 = "", felido2 = "";
+                try
+                {
+                    if (eredmeny.IndexOf("(") != -1 && eredmeny.Split(new char[] { ' ' }).Length > 1)
+                    {
+                        // The half-time score is the first bracketed pair
+                        // with brackets and comma removed, so "(1:0,"
+                        // becomes "1:0".
+                        string felido = eredmeny.Split(new char[] { ' ' })[1].Replace("(", "").Replace(")", "").Replace(",", "");
+                        felido1 = felido.Split(new char[] { ':' })[0].Trim();
+                        felido2 = felido.Split(new char[] { ':' })[1].Trim();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                using (MySqlConnection myConnectionment = new MySqlConnection(myConnectionString2))
+                {
+                    myConnectionment.Open();
+                    try
+                    {
+                        try
+                        {
+                            // A half-time value that is not an integer is
+                            // dropped, and the full-time score is stored in its
+                            // place.
+                            Convert.ToInt32(felido1);
+                        }
+                        catch
+                        {
+                            felido1 = "";
+                        }
+                        try
+                        {
+                            Convert.ToInt32(felido2);
+                        }
+                        catch
+                        {
+                            felido2 = "";
+                        }
+                        sqlcommand = "INSERT INTO eredmenyek2 (blinkek_id, team1, team2, datum, vege1, vege2,felido1, felido2, fontos, bajnokiev, meccslink) VALUES ('" + af.blinkekid.ToString() + "', @team1,@team2, @datum, @vege1, @vege2, @fel1, @fel2, '" + af.fontos.ToString() + "', '" + maxpp.ToString() + "', @meccslink)";
+                        using (MySqlCommand mycommandment = new MySqlCommand(sqlcommand, myConnectionment))
+                        {
+                            mycommandment.Parameters.AddWithValue("@team1", csapat1);
+                            mycommandment.Parameters.AddWithValue("@team2", csapat2);
+                            mycommandment.Parameters.AddWithValue("@datum", idopont);
+                            mycommandment.Parameters.AddWithValue("@vege1", vege1);
+                            mycommandment.Parameters.AddWithValue("@vege2", vege2);
+                            mycommandment.Parameters.AddWithValue("@meccslink", meccslink);
+                            // When no half-time score was read, the final score
+                            // is used for the half-time columns.
+                            if (felido1 == "")
+                                mycommandment.Parameters.AddWithValue("@fel1", vege1);
+                            else
+                                mycommandment.Parameters.AddWithValue("@fel1", Convert.ToInt32(felido1));
+                            if (felido2 == "")
+                                mycommandment.Parameters.AddWithValue("@fel2", vege2);
+                            else
+                                mycommandment.Parameters.AddWithValue("@fel2", Convert.ToInt32(felido2));
+                            mycommandment.ExecuteNonQuery();
+                        }
+                    }
+                    catch (MySqlException mex)
+                    {
+                        // A duplicate-key error means the match already
+                        // exists under the same teams and date, so that row
+                        // gets the new scores and link instead.
+                        if (mex.Message.ToLower().IndexOf("duplicate") != -1)
+                        {
+                            sqlcommand = "UPDATE eredmenyek2 SET vege1=@vege1,vege2=@vege2,felido1=@felido1,felido2=@felido2,meccslink=@meccslink   WHERE team1=@team1 AND team2=@team2 AND datum=@datum";
+                            using (MySqlCommand mycommandfriss = new MySqlCommand(sqlcommand, myConnectionment))
+                            {
+                                mycommandfriss.Parameters.AddWithValue("@team1", csapat1);
+                                mycommandfriss.Parameters.AddWithValue("@team2", csapat2);
+                                if (felido1 == "")
+                                    mycommandfriss.Parameters.AddWithValue("@felido1", vege1);
+                                else
+                                    mycommandfriss.Parameters.AddWithValue("@felido1", Convert.ToInt32(felido1));
+                                if (felido2 == "")
+                                    mycommandfriss.Parameters.AddWithValue("@felido2", vege2);
+                                else
+                                    mycommandfriss.Parameters.AddWithValue("@felido2", Convert.ToInt32(felido2));
+                                mycommandfriss.Parameters.AddWithValue("@vege1", Convert.ToInt32(vege1));
+                                mycommandfriss.Parameters.AddWithValue("@vege2", Convert.ToInt32(vege2));
+                                mycommandfriss.Parameters.AddWithValue("@meccslink", meccslink);
+                                mycommandfriss.Parameters.AddWithValue("@datum", idopont);
+                                mycommandfriss.ExecuteNonQuery();
+                            }
+                        }
+                        else
+                        {
+                            // Any other database error stops the whole run after
+                            // showing the message.
+                            MessageBox.Show(mex.Message + mex.StackTrace + mex.ErrorCode.ToString());
+                            return false;
+                        }
+                    }
+                    catch (Exception hiba)
+                    {
+                        MessageBox.Show(hiba.Message + hiba.StackTrace);
+                        return false;
+                    }
+                }
+            }
+            return true;
         }
         /// <summary>
         /// Loads the league links and hands them to the embedded browser walker; the paging

@@ -10,7 +10,7 @@ using System.Net.Security;
 using System.Xml.Serialization;
 using System.Security.Cryptography;
 using System.Diagnostics;
-using tippcalc.Data;
+using static tippcalc.Data;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
@@ -170,6 +170,8 @@ namespace tippcalc
 
 
 
+
+            colorSelector1.DataSource = bajnoksagok;
 
             string datetext = "";
 
