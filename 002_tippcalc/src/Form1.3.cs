@@ -133,7 +133,7 @@ namespace tippcalc
                             // for the login.
                             X509Certificate2 certificate = new X509Certificate2("client.pfx");
                             string loginData = string.Format("username={0}&password={1}", "BETFAIR_USERNAME", "BETFAIR_PASSWORD");
-                            HttpWebRequest loginRequest = (HttpWebRequest)WebRequest.Create("https://identitysso.betfair.com/api/certlogin");
+                            HttpWebRequest loginRequest = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.betfairLogin);
                             loginRequest.ClientCertificates.Add(certificate);
                             loginRequest.UseDefaultCredentials = true;
                             loginRequest.Method = "POST";
@@ -170,7 +170,7 @@ namespace tippcalc
                             // response text.
                             Func<string, string> callBetting = body =>
                             {
-                                HttpWebRequest rpcRequest = WebRequest.Create("https://api.betfair.com/exchange/betting/json-rpc/v1/") as HttpWebRequest;
+                                HttpWebRequest rpcRequest = WebRequest.Create(Properties.Settings.Default.betfairApi) as HttpWebRequest;
                                 rpcRequest.Accept = "application/json";
                                 rpcRequest.Method = "POST";
                                 rpcRequest.KeepAlive = true;

@@ -415,7 +415,7 @@ namespace tippcalc
 
             string postData = String.Format("username={0}&password={1}", username, password);
 
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create("https://identitysso.betfair.com/api/certlogin");
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.betfairLogin);
             request.ClientCertificates.Add(certificate);
             request.UseDefaultCredentials = true;
             request.Method = "POST";
@@ -455,7 +455,7 @@ namespace tippcalc
                             postData = "{\"jsonrpc\": \"2.0\", \"method\": \"SportsAPING/v1.0/listCompetitions\", \"params\": {\"filter\": {\"eventTypeIds\": [\"1\"]}}, \"id\": \"1\"}";
                             string appkey = "YOUR_APP_KEY";
                             string sessiontoken = alma.sessionToken;
-                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://api.betfair.com/exchange/betting/json-rpc/v1/");
+                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.betfairApi);
                             httpWebRequest.Accept = "application/json";
                             httpWebRequest.Method = "POST";
                             httpWebRequest.KeepAlive = true;

@@ -73,7 +73,7 @@ namespace tippcalc
                         using (var driver = new ChromeDriver(service, options, TimeSpan.FromSeconds(180)))
                         {
                            
-                            driver.Navigate().GoToUrl("http://www.oddsportal.com/login/");
+                            driver.Navigate().GoToUrl(Properties.Settings.Default.oddsportal + "/login/");
 
                             // The login fields are found by id and the submit button by an
                             // absolute XPath. A change in the page layout makes these lookups
@@ -144,7 +144,7 @@ namespace tippcalc
                                                 string htodds = "";
 
 
-                                                driver.Navigate().GoToUrl("http://www.oddsportal.com" + test);
+                                                driver.Navigate().GoToUrl(Properties.Settings.Default.oddsportal + test);
 
                                                 // A fixed two-second pause lets the page fill the
                                                 // odds table. The table is read once with no

@@ -182,7 +182,7 @@ namespace tippcalc
                 X509Certificate2 cert = new X509Certificate2("user.pfx");
                 string strPost = string.Format("username={0}&password={1}", "user@mail.example", "PASSWORD");
 
-                HttpWebRequest myRequest = (HttpWebRequest)WebRequest.Create("https://identitysso-cert.betfair.com/api/certlogin");
+                HttpWebRequest myRequest = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.betfairCertLogin);
                 myRequest.ClientCertificates.Add(cert);
                 myRequest.UseDefaultCredentials = true;
                 myRequest.Method = "POST";
@@ -241,7 +241,7 @@ namespace tippcalc
                             string application = "APP_KEY";
                             string authentication = result.sessionToken;
 
-                            var httpRequest = WebRequest.Create("https://api.betfair.com/exchange/betting/json-rpc/v1/") as HttpWebRequest;
+                            var httpRequest = WebRequest.Create(Properties.Settings.Default.betfairApi) as HttpWebRequest;
                             httpRequest.Accept = "application/json";
                             httpRequest.Method = "POST";
                             httpRequest.KeepAlive = true;

@@ -671,7 +671,7 @@ namespace tippcalc {
                 string postData = string.Format("username={0}&password={1}", username, password);
 
                 //starts a web request with a destination url, which will return the response in JSON format
-                HttpWebRequest request = WebRequest.Create("https://identitysso-cert.betfair.com/api/certlogin") as HttpWebRequest;
+                HttpWebRequest request = WebRequest.Create(Properties.Settings.Default.betfairCertLogin) as HttpWebRequest;
                 request.ClientCertificates.Add(certificate);
                 request.UseDefaultCredentials = true;
                 request.Method = "POST";
@@ -712,7 +712,7 @@ namespace tippcalc {
 
                 string mcsessionkey = responseobj.sessionToken;
 
-                HttpWebRequest mcRequest = WebRequest.Create("https://api.betfair.com/exchange/betting/json-rpc/v1/") as HttpWebRequest;
+                HttpWebRequest mcRequest = WebRequest.Create(Properties.Settings.Default.betfairApi) as HttpWebRequest;
                 mcRequest.Accept = "application/json";
                 mcRequest.Method = "POST";
                 mcRequest.KeepAlive = true;
@@ -797,7 +797,7 @@ namespace tippcalc {
                 // is read as the best back price.
                 mcrequest = "{\"jsonrpc\": \"2.0\", \"method\": \"SportsAPING/v1.0/listMarketBook\", \"params\": {\"marketIds\": [" + mcmarketids + "] , \"priceProjection\": {\"priceData\": [\"EX_BEST_OFFERS\"]}} }";
 
-                HttpWebRequest listmarketbook2 = WebRequest.Create("https://api.betfair.com/exchange/betting/json-rpc/v1/") as HttpWebRequest;
+                HttpWebRequest listmarketbook2 = WebRequest.Create(Properties.Settings.Default.betfairApi) as HttpWebRequest;
                 listmarketbook2.Accept = "application/json";
                 listmarketbook2.Method = "POST";
                 listmarketbook2.KeepAlive = true;
