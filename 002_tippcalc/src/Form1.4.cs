@@ -452,7 +452,7 @@ namespace tippcalc
                         while (rdr.Read())
                         {
                             string baj = rdr["betfair"].ToString();
-                            postData = "{\"jsonrpc\": \"2.0\", \"method\": \"SportsAPING/v1.0/listCompetitions\", \"params\": {\"filter\": {\"eventTypeIds\": [\"1\"]}}, \"id\": \"1\"}";
+                            postData = "{\"jsonrpc\": \"2.0\", \"method\": \"SportsAPING/v1.0/listEvents\", \"params\": {\"filter\": {\"eventTypeIds\": [\"1\"], \"competitionIds\": [" + baj + "]}}, \"id\": \"1\"}";
                             string appkey = "YOUR_APP_KEY";
                             string sessiontoken = alma.sessionToken;
                             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.betfairApi);
@@ -526,6 +526,7 @@ namespace tippcalc
                 }
             }
             dataGridView1.Sort(dataGridView1.Columns[1], ListSortDirection.Ascending);
+            dataGridView1.SelectionChanged += new EventHandler(dataGridView1_SelectionChanged);
         }
         
     }
