@@ -89,6 +89,8 @@ namespace tippcalc.Tests
             hu.DateTimeFormat.ShortDatePattern = "yyyy.MM.dd.";
             CultureInfo.DefaultThreadCurrentCulture = hu;
             Thread.CurrentThread.CurrentCulture = hu;
+            foreach (Form maradt in Application.OpenForms.Cast<Form>().ToList())
+                maradt.Close();
             Form1 form = new Form1();
             System.Windows.Forms.Timer ablakok = new System.Windows.Forms.Timer { Interval = 200 };
             ablakok.Tick += (s, e) => Valaszol();
