@@ -94,7 +94,7 @@ namespace tippcalc.Tests
             // Its country list for the first group has no PT, so Benfica is not listed again.
             Assert.Equal(new[] { "Ferencvaros", "Arsenal", "Real Madrid", "Celtic" }, form.dataGridView1.Rows.Cast<DataGridViewRow>().Select(s => s.Cells["team1"].Value));
             form.dataGridView1.ClearSelection();
-            form.dataGridView1.Rows[1].Selected = true;
+            form.dataGridView1.CurrentCell = form.dataGridView1.Rows[1].Cells[1];
             Assert.Equal(6, form.dataGridView2.Rows.Cast<DataGridViewRow>().Count(s => s.Cells["tipus"].Value.ToString() == "1"));
             form.Close();
         }

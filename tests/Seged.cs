@@ -21,13 +21,19 @@ namespace tippcalc.Tests
     /// What the tests share: database odds reset to the stand-in's rows, the stand-in on
     /// 127.0.0.1:8089 with the program's settings pointed at it, Form1 started as Program.Main
     /// starts it, and its dialogs answered: message boxes are closed and kept in Uzenetek, input
-    /// boxes get the answers queued in Valaszok (else their default).
+    /// boxes get the answers queued in Valaszok (else their default) and keep their question in
+    /// Kerdesek.
     /// </summary>
     public static class Seged
     {
         public const string Standin = "http://127.0.0.1:8089";
         public static readonly List<string> Uzenetek = new List<string>();
         public static readonly Queue<string> Valaszok = new Queue<string>();
+        public static readonly List<string> Kerdesek = new List<string>();
+        /// <summary>
+        /// Done with the next dialog that the program opens (as Ellenőrzés opens Form3).
+        /// </summary>
+        public static Action<Form> Modalis;
         static readonly Process standin;
 
         static Seged()
@@ -59,6 +65,8 @@ namespace tippcalc.Tests
             }
             Uzenetek.Clear();
             Valaszok.Clear();
+            Kerdesek.Clear();
+            Modalis = null;
         }
 
         public const string Kapcsolat = "Server=127.0.0.1;uid=odds;pwd=PASSWORD;database=odds;Allow User Variables=True;convert zero datetime=True";
@@ -114,8 +122,15 @@ namespace tippcalc.Tests
                 }
                 else if (ablak.GetType() == typeof(Form) && valasz != null)
                 {
+                    Kerdesek.Add(ablak.Controls.OfType<Label>().First().Text);
                     if (Valaszok.Count > 0) valasz.Text = Valaszok.Dequeue();
                     ablak.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                }
+                else if (ablak.Modal && Modalis != null)
+                {
+                    Action<Form> teendo = Modalis;
+                    Modalis = null;
+                    teendo(ablak);
                 }
             }
         }

@@ -1,0 +1,95 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace tippcalc.Tests
+{
+    /// <summary>
+    /// Ellenőrzés (Form3) and Piroslap (Form4), which turn the stored history into tips.
+    /// </summary>
+    public class KiertekelesTests
+    {
+        [Fact]
+        public void EllenorzesPricesTheHistoryAgainstTheExchangeAndSavesEachMarket()
+        {
+            Seged.Adatbazis(BetfairTests.Elozmenyek);
+            Form1 form = Seged.Indit();
+            form.dataGridView1.CurrentCell = form.dataGridView1.Rows[1].Cells[1];
+            string[] sorok = null;
+            Seged.Modalis = ablak =>
+            {
+                DataGridView racs = Seged.Mezo<DataGridView>(ablak, "dataGridView1");
+                sorok = racs.Rows.Cast<DataGridViewRow>().Select(s => string.Join("|", s.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();
+                Seged.Mezo<ToolStripMenuItem>(ablak, "mentésToolStripMenuItem").PerformClick();
+                Seged.Mezo<ToolStripMenuItem>(ablak, "mentésToolStripMenuItem").PerformClick();
+                ablak.Close();
+            };
+
+            Seged.Menu(form, "ellenőrzésToolStripMenuItem").PerformClick();
+
+            // Arsenal won 8 of its 25 home games and Chelsea lost 2 of its 6 away games.
+            Assert.StartsWith("Arsenal|8|2|", sorok[1]);
+            Assert.Equal(new[] { "2,1", "3,6", "3,4", "2,9", "4,2", "2,2" }, new[] { 1, 2, 3, 6, 7, 8 }.Select(i => sorok[i].Split('|')[13]));
+            Assert.Equal("Back", sorok[2].Split('|')[16]);
+            Assert.Equal(36L, Seged.Sorok("SELECT COUNT(*) FROM tippmentes WHERE team1 = 'Arsenal' AND team2 = 'Chelsea' AND datum = '2030-05-01' AND auto = 0").Single()[0]);
+            Assert.Equal(new[] { "FT00 12 L", "FTA 3,6 B", "FTH 2,1 " },
+                Seged.Sorok("SELECT tipus, odds, javaslat2 FROM tippmentes WHERE tipus IN ('FTH', 'FTA', 'FT00') ORDER BY tipus").Select(s => string.Join(" ", s)));
+            form.Close();
+        }
+
+        // Arsenal-Chelsea on 1 June 2026 has a full history: 6 meetings, 25 home games of Arsenal
+        // and 25 away games of Chelsea in the league, seasons without a gap. Liverpool-Tottenham
+        // has none. A match without a bookmaker (no preferred one) or tipped by hand is left out.
+        const string Meccsek =
+            "INSERT INTO eredmenyek2 (eredmenyid, blinkek_id, team1, team2, datum, vege1, vege2, felido1, felido2, fontos, bajnokiev, odds1, odds2, odds3, htodds1, htodds2, htodds3, bookmaker) VALUES "
+            + "(100, 1, 'Arsenal', 'Chelsea', '2026-06-01 15:00', 1, 0, 0, 0, 1, 2025, 2.0, 3.4, 3.5, 2.8, 2.1, 4.0, 'Pinnacle'),"
+            + "(101, 1, 'Liverpool', 'Tottenham', '2026-06-02 15:00', 2, 2, 1, 1, 1, 2025, 1.8, 4.0, 4.2, 2.5, 2.2, 5.0, 'bet365'),"
+            + "(102, 1, 'Everton', 'Fulham', '2026-06-03 15:00', 0, 0, 0, 0, 1, 2025, -1, -1, -1, NULL, NULL, NULL, NULL),"
+            + "(103, 1, 'Fulham', 'Everton', '2026-06-04 15:00', 0, 1, 0, 0, 1, 2025, 2.5, 3.1, 2.9, NULL, NULL, NULL, 'Pinnacle');"
+            + "INSERT INTO tippmentes (eredmeny_id, team1, team2, datum, tipus, odds) VALUES (103, 'Fulham', 'Everton', '2026-06-04', 'FTH', 2.5);"
+            + "INSERT INTO eredmenyek2 (blinkek_id, team1, team2, datum, vege1, vege2, felido1, felido2, fontos, bajnokiev) "
+            + "SELECT 1, 'Arsenal', 'Chelsea', MAKEDATE(2019 + seq, 10), seq MOD 3, 1, 0, 0, 1, 2018 + seq FROM seq_1_to_6 UNION ALL "
+            + "SELECT 1, 'Arsenal', CONCAT('Team', seq), ADDDATE('2026-05-25', INTERVAL -seq WEEK), 2, 0, 1, 0, 1, 2025 FROM seq_1_to_19 UNION ALL "
+            + "SELECT 1, CONCAT('Team', seq), 'Chelsea', ADDDATE('2026-05-26', INTERVAL -seq WEEK), 1, 1, 0, 0, 1, 2025 FROM seq_1_to_19;";
+
+        static Form4 Piroslap(string sql)
+        {
+            Seged.Adatbazis(Meccsek + sql);
+            Form1 form = Seged.Indit();
+            Seged.Menu(form, "piroslapToolStripMenuItem").PerformClick();
+            return Application.OpenForms.OfType<Form4>().Single();
+        }
+
+        static string[] Tippek()
+        {
+            return Seged.Sorok("SELECT eredmeny_id, tipus, odds, zold, kesz, javaslat, javaslat2 FROM tippmentes3 ORDER BY eredmeny_id, tipus").Select(s => string.Join(" ", s)).ToArray();
+        }
+
+        [Fact]
+        public void PiroslapTipsEachMatchWithOddsAndMarksOnlyAFullHistoryGreen()
+        {
+            Form4 piroslap = Piroslap("");
+
+            Seged.Mezo<Button>(piroslap, "button1").PerformClick();
+
+            string[] tippek = Tippek();
+            Assert.Equal(new[] { "100 FTA 3,5 1 0", "100 FTD 3,4 1 0", "100 FTH 2 1 0", "100 HTA 4 1 0", "100 HTD 2,1 1 0", "100 HTH 2,8 1 0" },
+                tippek.Take(6).Select(t => string.Join(" ", t.Split(' ').Take(5))));
+            Assert.Equal(new[] { "101 FTA 4,2 0 0  ", "101 FTD 4 0 0  ", "101 FTH 1,8 0 0  ", "101 HTA 5 0 0  ", "101 HTD 2,2 0 0  ", "101 HTH 2,5 0 0  " }, tippek.Skip(6));
+            Assert.NotNull(Seged.Sorok("SELECT calcodds2 FROM tippmentes3 WHERE eredmeny_id = 100 AND tipus = 'FTH'").Single()[0]);
+            piroslap.Close();
+        }
+
+        [Fact]
+        public void PiroslapRecheckClosesTheGreenTipsAndTakesThinHistoriesOut()
+        {
+            Form4 piroslap = Piroslap("INSERT INTO tippmentes3 (eredmeny_id, team1, team2, datum, tipus, odds, javaslat, javaslat2, zold) VALUES "
+                + "(100, 'Arsenal', 'Chelsea', '2026-06-01 15:00', 'FTH', 2.0, 'B', 'B', 1), (101, 'Liverpool', 'Tottenham', '2026-06-02 15:00', 'FTH', 1.8, 'L', 'L', 1);");
+
+            Seged.Mezo<Button>(piroslap, "button2").PerformClick();
+
+            Assert.Equal(new[] { "100 FTH 2 1 1 B B", "101 FTH 1,8 0 1  " }, Tippek());
+            piroslap.Close();
+        }
+    }
+}
