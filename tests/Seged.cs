@@ -105,7 +105,8 @@ namespace tippcalc.Tests
             ablakok.Start();
             form.FormClosed += (s, e) => ablakok.Dispose();
             form.Show();
-            Application.DoEvents();
+            // megjocheck marks the pairs from its own thread through the message loop.
+            Var(500);
             return form;
         }
 

@@ -505,5 +505,19 @@ namespace tippcalc
 
                 }
         }
+
+        /// <summary>
+        /// Lets the user choose finished workbooks and imports them into tippmentes.
+        /// </summary>
+        private void excelImportToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Multiselect = true;
+                dialog.Filter = "Excel|*.xlsx";
+                if (dialog.ShowDialog() == DialogResult.OK)
+                    new excelimport(this, dialog.FileNames).ShowDialog();
+            }
+        }
     }
 }

@@ -81,12 +81,11 @@ namespace tippcalc
                                 }
                                 catch { rendezo2 = ""; }
                             }
-                            string[] temppruri = path[i].Split('\\');
                             // The date is the first space-separated part of the file name, with
                             // one trailing dot removed. For example, a name beginning "yyyy.MM.dd.
                             // " gives "yyyy.MM.dd". A name in any other form makes ParseExact
                             // throw and marks the whole file as failed.
-                            string datumtemp = temppruri[temppruri.GetLength(0) - 1].Split(' ')[0];
+                            string datumtemp = System.IO.Path.GetFileName(path[i]).Split(' ')[0];
                             if (datumtemp.Substring(datumtemp.Length - 1) == ".")
                                 datumtemp = datumtemp.Substring(0, datumtemp.Length - 1);
                             DateTime datum = DateTime.ParseExact(datumtemp, "yyyy.MM.dd", CultureInfo.InvariantCulture); ;
