@@ -633,6 +633,18 @@ namespace tippcalc
 
                                                                     for (int i = odds3s.Length - 1; i >= 0 && si == 0; i--)
                                                                     {
+                                                                        if (odds3s[i] == '<')
+                                                                        {
+                                                                            odds3s = odds3s.Substring(0, i);
+
+                                                                            si = 1;
+                                                                        }
+                                                                    }
+
+                                                                    si = 0;
+
+                                                                    for (int i = odds3s.Length - 1; i >= 0 && si == 0; i--)
+                                                                    {
                                                                         if (odds3s[i] == '>')
                                                                         {
                                                                             odds3s = odds3s.Substring(i + 1);
