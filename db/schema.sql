@@ -114,3 +114,14 @@ CREATE TABLE IF NOT EXISTS tippmentes3 (
   kesz INT NOT NULL DEFAULT 0,
   KEY (eredmeny_id)
 ) DEFAULT CHARSET = utf8mb4;
+
+-- A saved tip names its match by the teams and the date; eredmeny_id links it to the match's row
+-- of eredmenyek2 (button6 and Piroslap join on it), whichever of the two is stored first.
+DROP TRIGGER IF EXISTS tippmentes_eredmeny;
+CREATE TRIGGER tippmentes_eredmeny BEFORE INSERT ON tippmentes FOR EACH ROW
+  SET NEW.eredmeny_id = IFNULL(NEW.eredmeny_id, (SELECT eredmenyid FROM eredmenyek2
+    WHERE team1 = NEW.team1 AND team2 = NEW.team2 AND DATE(datum) = NEW.datum LIMIT 1));
+DROP TRIGGER IF EXISTS eredmenyek2_tippmentes;
+CREATE TRIGGER eredmenyek2_tippmentes AFTER INSERT ON eredmenyek2 FOR EACH ROW
+  UPDATE tippmentes SET eredmeny_id = NEW.eredmenyid
+    WHERE eredmeny_id IS NULL AND team1 = NEW.team1 AND team2 = NEW.team2 AND datum = DATE(NEW.datum);
