@@ -66,7 +66,7 @@ namespace standin
             {
                 if (request.HttpMethod == "POST")
                 {
-                    context.Response.Redirect("/");
+                    Send(context, "text/html", Page("<div id=\"col-content\"><h1>Logged in</h1></div>"));
                     return;
                 }
                 Send(context, "text/html", Page("<div id=\"col-content\"><h1>Login</h1><div></div><div></div><div><div><form method=\"post\" action=\"/login/\">"
