@@ -95,7 +95,7 @@ namespace tippcalc.Tests
             Assert.Equal(new[] { "Ferencvaros", "Arsenal", "Real Madrid", "Celtic" }, form.dataGridView1.Rows.Cast<DataGridViewRow>().Select(s => s.Cells["team1"].Value));
             form.dataGridView1.ClearSelection();
             form.dataGridView1.CurrentCell = form.dataGridView1.Rows[1].Cells[1];
-            Assert.Equal(new DateTime(2030, 5, 1, 18, 30, 0, DateTimeKind.Utc).ToLocalTime().ToString() + "|Arsenal|Chelsea|10932509", string.Join("|", form.dataGridView1.Rows[1].Cells.Cast<DataGridViewCell>().Skip(1).Take(4).Select(c => c.Value)));
+            Assert.Equal(new DateTime(2030, 5, 1, 18, 30, 0, DateTimeKind.Utc).ToLocalTime() + "|Arsenal|Chelsea|10932509|31000001|2", Sor(form.dataGridView1.Rows[1]));
             // Head-to-head, Arsenal's home games and Chelsea's away games: the last two need the league's own id.
             Assert.Equal(new[] { 6, 25, 6 }, new[] { "1", "2", "3" }.Select(t => form.dataGridView2.Rows.Cast<DataGridViewRow>().Count(s => s.Cells["tipus"].Value.ToString() == t)));
             form.Close();
