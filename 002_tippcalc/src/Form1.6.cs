@@ -472,16 +472,16 @@ namespace tippcalc
                                                 }
 
                                           
-                                                // The half-time part has its own try with an empty
-                                                // catch. A missing half-time link, a slow page or an
-                                                // unparsable row therefore never costs the full-time
-                                                // odds already read; the half-time values simply
-                                                // stay as they were.
+                                                // The half-time part has its own try, whose catch
+                                                // empties what it read. A missing half-time link, a
+                                                // slow page or an unparsable row therefore never costs
+                                                // the full-time odds already read; the half-time
+                                                // values simply stay empty.
                                                 try
                                                 {
 
                                                     // Selenium throws NoSuchElementException when no
-                                                    // link has this text, and that lands in the empty
+                                                    // link has this text, and that lands in the
                                                     // catch below.
                                                     var textbox3 = driver.FindElementByLinkText("1st Half");
 
@@ -777,7 +777,8 @@ namespace tippcalc
                                                 }
                                                 catch
                                                 {
-
+                                                    htodds1 = htodds2 = htodds3 = null;
+                                                    htodds = "";
                                                 }
 
 
@@ -853,20 +854,23 @@ namespace tippcalc
                             
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
                           
                         add = 1;
+                        // The retry is the call below, with this form as sender; its own failure
+                        // is shown instead of retried.
+                        if (sender == this) MessageBox.Show(ex.Message);
                     }
 
                 }
             }
 
             // When the outer catch ran (browser start, login, query or reader failed), the handler
-            // runs again from the start. This call sits after the using blocks, so the old browser
-            // and both connections are already disposed before the retry opens new ones. Matches
-            // already written are not picked again because their odds1 is no longer NULL.
-            if (add == 1)
+            // runs again from the start, once. This call sits after the using blocks, so the old
+            // browser and both connections are already disposed before the retry opens new ones.
+            // Matches already written are not picked again because their odds1 is no longer NULL.
+            if (add == 1 && sender != this)
             {
                 button6_Click(this, null);
             }

@@ -263,7 +263,8 @@ namespace standin
                 rows.Append("<tr class=\"lo\"><td><div class=\"l\"><span class=\"name\">" + name + "</span></div></td>" + (exchange ? "<td class=\"bs\">Back</td>" : ""));
                 foreach (JToken p in prices)
                 {
-                    string price = ((double)p).ToString("0.00", CultureInfo.InvariantCulture);
+                    // A price that is not a number, such as "-", is shown as it stands.
+                    string price = p.Type == JTokenType.String ? (string)p : ((double)p).ToString("0.00", CultureInfo.InvariantCulture);
                     rows.Append("<td class=\"right odds\"><div>" + (exchange ? "<a>" + price + "</a>" : price) + "</div></td>");
                 }
                 rows.Append("<td class=\"center info-value\"><span>" + (string)b[halfTime ? "htpayout" : "payout"] + "</span></td></tr>");
