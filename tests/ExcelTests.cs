@@ -29,9 +29,9 @@ namespace tippcalc.Tests
             {
                 IXLWorksheet lap = munkafuzet.Worksheet(3);
                 Assert.Equal("Arsenal Chelsea", lap.Cell(1, "A").GetString() + " " + lap.Cell(2, "A").GetString());
-                Assert.Equal(new[] { 2.1, 3.6, 3.4, 1.55, 2.6, 2.9, 4.2, 2.2, 4.5, 1.8, 2.05, 4, 2.2, 1.45, 3.1, 12, 13, 8.5, 7, 9.5, 60 },
-                    new[] { 6, 7, 8, 11, 12, 15, 16, 17, 20, 28, 29, 33, 34, 40, 41, 56, 57, 60, 61, 65, 71 }.Select(sor => lap.Cell(sor, "P").GetDouble()));
-                Assert.Equal(21, lap.Column("P").CellsUsed().Count());
+                Assert.Equal(new[] { 2.1, 3.6, 3.4, 1.55, 2.6, 2.9, 4.2, 2.2, 4.5, 5.5, 1.8, 2.05, 4, 2.2, 1.45, 3.1, 12, 13, 8.5, 7, 9.5, 60 },
+                    new[] { 6, 7, 8, 11, 12, 15, 16, 17, 20, 24, 28, 29, 33, 34, 40, 41, 56, 57, 60, 61, 65, 71 }.Select(sor => lap.Cell(sor, "P").GetDouble()));
+                Assert.Equal(22, lap.Column("P").CellsUsed().Count());
                 IXLWorksheet egymas = munkafuzet.Worksheet(7);
                 Assert.Equal("1 1 1 0", string.Join(" ", new[] { "K", "L", "O", "P" }.Select(o => egymas.Cell(3, o).GetString())));
                 Assert.Equal(6, egymas.Column("K").CellsUsed().Count());

@@ -9,17 +9,23 @@ namespace tippcalc.Tests
     /// </summary>
     public class KiertekelesTests
     {
+        static string[] Sorok(Form ablak)
+        {
+            DataGridView racs = Seged.Mezo<DataGridView>(ablak, "dataGridView1");
+            return racs.Rows.Cast<DataGridViewRow>().Select(s => string.Join("|", s.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();
+        }
+
         [Fact]
         public void EllenorzesPricesTheHistoryAgainstTheExchangeAndSavesEachMarket()
         {
-            Seged.Adatbazis(BetfairTests.Elozmenyek);
+            // Real Madrid-Sevilla's meetings are also the league games of both.
+            Seged.Adatbazis(BetfairTests.Elozmenyek + "INSERT INTO linkek (blinkekid, b_id, linknev) VALUES (2, 2, 'La Liga');");
             Form1 form = Seged.Indit();
             form.dataGridView1.CurrentCell = form.dataGridView1.Rows[1].Cells[1];
             string[] sorok = null;
             Seged.Modalis = ablak =>
             {
-                DataGridView racs = Seged.Mezo<DataGridView>(ablak, "dataGridView1");
-                sorok = racs.Rows.Cast<DataGridViewRow>().Select(s => string.Join("|", s.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();
+                sorok = Sorok(ablak);
                 Seged.Mezo<ToolStripMenuItem>(ablak, "mentésToolStripMenuItem").PerformClick();
                 Seged.Mezo<ToolStripMenuItem>(ablak, "mentésToolStripMenuItem").PerformClick();
                 ablak.Close();
@@ -31,9 +37,22 @@ namespace tippcalc.Tests
             Assert.StartsWith("Arsenal|8|2|", sorok[1]);
             Assert.Equal(new[] { "2,1", "3,6", "3,4", "2,9", "4,2", "2,2" }, new[] { 1, 2, 3, 6, 7, 8 }.Select(i => sorok[i].Split('|')[13]));
             Assert.Equal("Back", sorok[2].Split('|')[16]);
+            string[] nyer = sorok[System.Array.FindIndex(sorok, s => s.StartsWith("Win Both Halves")) + 1].Split('|');
+            Assert.Equal("Arsenal 5,5", nyer[0] + " " + nyer[13]);
             Assert.Equal(36L, Seged.Sorok("SELECT COUNT(*) FROM tippmentes WHERE team1 = 'Arsenal' AND team2 = 'Chelsea' AND datum = '2030-05-01' AND auto = 0").Single()[0]);
             Assert.Equal(new[] { "FT00 12 L", "FTA 3,6 B", "FTH 2,1 " },
                 Seged.Sorok("SELECT tipus, odds, javaslat2 FROM tippmentes WHERE tipus IN ('FTH', 'FTA', 'FT00') ORDER BY tipus").Select(s => string.Join(" ", s)));
+
+            // Real Madrid-Sevilla has only match odds, and no market without a price is flagged, such
+            // as the first half's over 1.5 goals, which all six games had.
+            form.dataGridView1.CurrentCell = form.dataGridView1.Rows[2].Cells[1];
+            Seged.Modalis = ablak =>
+            {
+                sorok = Sorok(ablak);
+                ablak.Close();
+            };
+            Seged.Menu(form, "ellenőrzésToolStripMenuItem").PerformClick();
+            Assert.All(sorok.Where(s => s.Split('|')[13] == "0"), s => Assert.Equal("", s.Split('|')[16]));
             form.Close();
         }
 

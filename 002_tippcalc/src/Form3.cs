@@ -658,8 +658,8 @@ namespace tippcalc {
             double[] TESZTnyelvek1;
             TESZTnyelvek1 = new double[100];
 
-            // Any failure in login, certificate, network or JSON lands in the empty catch. The
-            // grid is then built with every price at 0, so almost no flags appear.
+            // Any failure in login, certificate, network or JSON lands in the catch, which shows
+            // it. The grid is then built with every price at 0, so almost no flags appear.
             try {
                 #region Betfair
 
@@ -1003,14 +1003,14 @@ namespace tippcalc {
                         }
                         #endregion
                         #region WBH
-                        if (responseobj2.result[o].MarketName.ToLower() == Team2.ToLower() + " win both halves") {
+                        if (responseobj2.result[o].MarketName.ToLower() == Team1.ToLower() + " win both halves" || responseobj2.result[o].MarketName.ToLower() == Team2.ToLower() + " win both halves") {
                             for (int k = 0; k < responseobj2.result[o].Runners.Count; k++) {
                                 if (responseobj2.result[o].Runners[k].RunnerName.ToLower() == "yes") {
                                     for (int j = 0; j < responseobj3.result.Count; j++) {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[25] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    TESZTnyelvek1[responseobj2.result[o].MarketName.ToLower() == Team1.ToLower() + " win both halves" ? 24 : 25] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1412,8 +1412,8 @@ namespace tippcalc {
                     }
                 }
                 #endregion
-            } catch (Exception) {
-                
+            } catch (Exception ex) {
+                MessageBox.Show(ex.Message);
             }
 
             // Octip holds the automatic flag, Otipus the simple flag, Ostatod the exchange-implied
@@ -1547,7 +1547,7 @@ namespace tippcalc {
 
             for (int i = 40; i <= 41; i++) {
                 double cssignif = (TESZTnyelvek1[i] - 1) / (DBFTHFp[i] - 1) - 1;
-                if (TESZTnyelvek1[i] == 0) Octip[i] = "";
+                if (TESZTnyelvek1[i] == 0) Octip[i] = ""; else
                 // Both directions need the Home count to be within 15% of the Home/Away average.
                 // Example: Home 6 and Away 4 give an average of 5 and a ratio of 1.2, so there is
                 // no flag. Home 5 and Away 4 give an average of 4.5 and a ratio of 1.11, which is
@@ -1600,22 +1600,22 @@ namespace tippcalc {
             #endregion
             #region Under
             if (Octip[33] == "") Ostatod[33] = Double.NaN;
-            else if (Octip[33] == "Back O 1.5") Ostatod[33] = Math.Round(1 - (1 / TESZTnyelvek1[33]), 4);
+            else if (Octip[33] == "Lay") Ostatod[33] = Math.Round(1 - (1 / TESZTnyelvek1[33]), 4);
             else Ostatod[33] = Double.NaN;
             if (Octip[34] == "") Ostatod[34] = Double.NaN;
-            else if (Octip[34] == "Back O 2.5") Ostatod[34] = Math.Round(1 - (1 / TESZTnyelvek1[34]), 4);
+            else if (Octip[34] == "Lay") Ostatod[34] = Math.Round(1 - (1 / TESZTnyelvek1[34]), 4);
             else Ostatod[34] = Double.NaN;
             if (Octip[35] == "") Ostatod[35] = Double.NaN;
-            else if (Octip[35] == "Back U 3.5") Ostatod[35] = Math.Round(1 / TESZTnyelvek1[35], 4);
+            else if (Octip[35] == "Back") Ostatod[35] = Math.Round(1 / TESZTnyelvek1[35], 4);
             else Ostatod[35] = Double.NaN;
             if (Octip[36] == "") Ostatod[36] = Double.NaN;
-            else if (Octip[36] == "Back U 4.5") Ostatod[36] = Math.Round(1 / TESZTnyelvek1[36], 4);
+            else if (Octip[36] == "Back") Ostatod[36] = Math.Round(1 / TESZTnyelvek1[36], 4);
             else Ostatod[36] = Double.NaN;
             if (Octip[37] == "") Ostatod[37] = Double.NaN;
-            else if (Octip[37] == "Back U 5.5") Ostatod[37] = Math.Round(1 / TESZTnyelvek1[37], 4);
+            else if (Octip[37] == "Back") Ostatod[37] = Math.Round(1 / TESZTnyelvek1[37], 4);
             else Ostatod[37] = Double.NaN;
             if (Octip[38] == "") Ostatod[38] = Double.NaN;
-            else if (Octip[38] == "Back U 6.5") Ostatod[38] = Math.Round(1 / TESZTnyelvek1[38], 4);
+            else if (Octip[38] == "Back") Ostatod[38] = Math.Round(1 / TESZTnyelvek1[38], 4);
             else Ostatod[38] = Double.NaN;
             #endregion
             #region WBH
@@ -1665,22 +1665,22 @@ namespace tippcalc {
                 if (Octip[i] == "Lay") Osignif[i] = Math.Round(1 - DBFTHFu[i], 4); else Osignif[i] = Double.NaN;
 
             if (Octip[33] == "") Osignif[33] = Double.NaN; else
-                if (Octip[33] == "Back O 1.5") Osignif[33] = Math.Round(1 - (1 / DBFTHFp[33]), 4); else
+                if (Octip[33] == "Lay") Osignif[33] = Math.Round(1 - (1 / DBFTHFp[33]), 4); else
                 Osignif[33] = Double.NaN;
             if (Octip[34] == "") Osignif[34] = Double.NaN; else
-                if (Octip[34] == "Back O 2.5") Osignif[34] = Math.Round(1 - (1 / DBFTHFp[34]), 4); else
+                if (Octip[34] == "Lay") Osignif[34] = Math.Round(1 - (1 / DBFTHFp[34]), 4); else
                 Osignif[34] = Double.NaN;
             if (Octip[35] == "") Osignif[35] = Double.NaN; else
-                if (Octip[35] == "Back U 3.5") Osignif[35] = Math.Round(1 / DBFTHFp[35], 4); else
+                if (Octip[35] == "Back") Osignif[35] = Math.Round(1 / DBFTHFp[35], 4); else
                 Osignif[35] = Double.NaN;
             if (Octip[36] == "") Osignif[36] = Double.NaN; else
-                if (Octip[36] == "Back U 4.5") Osignif[36] = Math.Round(1 / DBFTHFp[36], 4); else
+                if (Octip[36] == "Back") Osignif[36] = Math.Round(1 / DBFTHFp[36], 4); else
                 Osignif[36] = Double.NaN;
             if (Octip[37] == "") Osignif[37] = Double.NaN; else
-                if (Octip[37] == "Back U 5.5") Osignif[37] = Math.Round(1 / DBFTHFp[37], 4); else
+                if (Octip[37] == "Back") Osignif[37] = Math.Round(1 / DBFTHFp[37], 4); else
                 Osignif[37] = Double.NaN;
             if (Octip[38] == "") Osignif[38] = Double.NaN; else
-                if (Octip[38] == "Back U 6.5") Osignif[38] = Math.Round(1 / DBFTHFp[38], 4); else
+                if (Octip[38] == "Back") Osignif[38] = Math.Round(1 / DBFTHFp[38], 4); else
                 Osignif[38] = Double.NaN;
 
             for (int i = 24; i <= 25; i++)
