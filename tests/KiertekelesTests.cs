@@ -71,6 +71,10 @@ namespace tippcalc.Tests
             + "SELECT 1, 'Arsenal', CONCAT('Team', seq), ADDDATE('2026-05-25', INTERVAL -seq WEEK), 2, 0, 1, 0, 1, 2025 FROM seq_1_to_19 UNION ALL "
             + "SELECT 1, CONCAT('Team', seq), 'Chelsea', ADDDATE('2026-05-26', INTERVAL -seq WEEK), 1, 1, 0, 0, 1, 2025 FROM seq_1_to_19;";
 
+        // Liverpool-Everton with odds, whose one meeting before has no half-time score.
+        const string FelidoNelkul = "INSERT INTO eredmenyek2 (eredmenyid, blinkek_id, team1, team2, datum, vege1, vege2, fontos, bajnokiev, odds1, odds2, odds3, bookmaker) VALUES "
+            + "(200, 1, 'Liverpool', 'Everton', '2026-06-05 15:00', 1, 0, 1, 2025, 1.5, 4.0, 6.0, 'Pinnacle'), (201, 1, 'Liverpool', 'Everton', '2025-06-05 15:00', 1, 0, 1, 2024, NULL, NULL, NULL, NULL);";
+
         static Form4 Piroslap(string sql)
         {
             Seged.Adatbazis(Meccsek + sql);
@@ -96,6 +100,11 @@ namespace tippcalc.Tests
                 tippek.Take(6).Select(t => string.Join(" ", t.Split(' ').Take(5))));
             Assert.Equal(new[] { "101 FTA 4,2 0 0  ", "101 FTD 4 0 0  ", "101 FTH 1,8 0 0  ", "101 HTA 5 0 0  ", "101 HTD 2,2 0 0  ", "101 HTH 2,5 0 0  " }, tippek.Skip(6));
             Assert.NotNull(Seged.Sorok("SELECT calcodds2 FROM tippmentes3 WHERE eredmeny_id = 100 AND tipus = 'FTH'").Single()[0]);
+
+            // A history row without a half-time score stops the run, and the error is shown.
+            Seged.Sorok(FelidoNelkul);
+            Seged.Mezo<Button>(piroslap, "button1").PerformClick();
+            Assert.Contains("DBNull", Seged.Uzenetek.Single());
             piroslap.Close();
         }
 
@@ -108,6 +117,13 @@ namespace tippcalc.Tests
             Seged.Mezo<Button>(piroslap, "button2").PerformClick();
 
             Assert.Equal(new[] { "100 FTH 2 1 1 B B", "101 FTH 1,8 0 1  " }, Tippek());
+
+            // A history row without a half-time score stops the run: the error is shown before the count.
+            Seged.Uzenetek.Clear();
+            Seged.Sorok(FelidoNelkul + "INSERT INTO tippmentes3 (eredmeny_id, team1, team2, datum, tipus, odds, zold) VALUES (200, 'Liverpool', 'Everton', '2026-06-05 15:00', 'FTH', 1.5, 1);");
+            Seged.Mezo<Button>(piroslap, "button2").PerformClick();
+            Assert.Equal(2, Seged.Uzenetek.Count);
+            Assert.Contains("DBNull", Seged.Uzenetek[0]);
             piroslap.Close();
         }
     }

@@ -17,9 +17,6 @@ namespace tippcalc
         {
             InitializeComponent();
             myConnectionString = form1.myConnectionString;
-
-
-            InitializeComponent();
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -1029,7 +1026,7 @@ namespace tippcalc
             }
             catch (Exception x)
             {
-                int y = 5;
+                MessageBox.Show(x.Message);
             }
         }
 
@@ -1264,7 +1261,7 @@ namespace tippcalc
             }
             catch(Exception f)
             {
-
+                MessageBox.Show(f.Message);
             }
             MessageBox.Show(good.ToString());
         }
