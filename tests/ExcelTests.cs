@@ -42,6 +42,18 @@ namespace tippcalc.Tests
                 Assert.Equal("Arsenal", munkafuzet.Worksheet(6).Cell(2, "D").GetString());
                 Assert.Equal(6, munkafuzet.Worksheet(6).Column("D").CellsUsed().Count());
             }
+
+            // A failed login to the exchange is shown.
+            Properties.Settings.Default["betfairLogin"] = Seged.Standin + "/api/nologin";
+            try
+            {
+                Seged.Menu(form, "excelToolStripMenuItem").PerformClick();
+            }
+            finally
+            {
+                Properties.Settings.Default["betfairLogin"] = Seged.Standin + "/api/certlogin";
+            }
+            Assert.Contains("404", Seged.Uzenetek.Single());
             form.Close();
         }
 
@@ -63,7 +75,7 @@ namespace tippcalc.Tests
         }
 
         [Fact]
-        public void ImportStoresTheCodedRowsOfAWorkbookNamedByItsDateAndReportsOneThatIsNot()
+        public void ImportStoresTheCodedRowsOfAWorkbookNamedByItsDateAndReportsTheOthers()
         {
             Seged.Adatbazis("INSERT INTO csapatnevek2 (betfair, oddsportal) VALUES ('Arsenal', 'Arsenal FC'), ('Chelsea', 'Chelsea FC');"
                 + "INSERT INTO tippmentes (team1, team2, datum, tipus, odds, auto) VALUES ('Arsenal FC', 'Chelsea FC', '2030-05-01', 'FTA', 9, 1);");
@@ -73,6 +85,8 @@ namespace tippcalc.Tests
                 new object[] { 6, 2.1, 3.1, 3.05, "Back", "L" }, new object[] { 7, 3.6 }, new object[] { 8, "", 2.5, 2.4, "Lay", "Lay" },
                 new object[] { 9, 5.0, 1.0, 1.0, "B", "B" }, new object[] { 11, "x", 1.0, 1.0, "B", "B" }, new object[] { 56, 12.0, 30.0, 28.0, "Lay", "B" });
             string rossz = Munkafuzet("Arsenal - Chelsea.xlsx", new object[] { 6, 2.1 });
+            string serult = Path.Combine(Path.GetTempPath(), "2030.05.01 1830 Sérült.xlsx");
+            File.WriteAllText(serult, "nem munkafüzet");
             Form1 form = Seged.Indit();
             string[] eredmeny = null;
             Action<Form> import = null;
@@ -89,14 +103,14 @@ namespace tippcalc.Tests
             };
             Seged.Modalis = ablak =>
             {
-                ablak.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = "\"" + jo + "\" \"" + rossz + "\"";
+                ablak.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = "\"" + jo + "\" \"" + rossz + "\" \"" + serult + "\"";
                 ablak.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
                 Seged.Modalis = import;
             };
 
             Seged.Menu(form, "excelImportToolStripMenuItem").PerformClick();
 
-            Assert.Equal(new[] { jo + " False 16", rossz + " True 15" }, eredmeny);
+            Assert.Equal(new[] { jo + " False 16", rossz + " True 15", serult + " True 15" }, eredmeny);
             Assert.Equal(new[] { "FT00 12 28 30 L B 0", "FTA 3,6 0 0   0", "FTH 2,1 3,05 3,1 B L 0" },
                 Seged.Sorok("SELECT tipus, odds, calcodds2, calcodds, javaslat, javaslat2, auto FROM tippmentes WHERE team1 = 'Arsenal FC' AND team2 = 'Chelsea FC' AND datum = '2030-05-01' ORDER BY tipus")
                 .Select(s => string.Join(" ", s)));

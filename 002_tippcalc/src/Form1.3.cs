@@ -378,14 +378,15 @@ namespace tippcalc
                             }
 
                             // Saved once, after all markets are written. Fetch errors before this
-                            // point are swallowed and leave the workbook unsaved.
+                            // point are shown and leave the workbook unsaved.
                             theWorkbook.Save();
 
 
 
                         }
-                        catch (Exception)
+                        catch (Exception de)
                         {
+                            MessageBox.Show(de.Message + de.StackTrace);
                         }
              
 

@@ -311,8 +311,10 @@ namespace tippcalc
                         dataGridView1.Refresh();
                         System.Threading.Thread.Sleep(200);
                     }
-                    catch (Exception)
+                    catch (Exception e)
                     {
+                        dataGridView1.Rows.Add(new Object[] { path[i], e.Message, Properties.Resources.nemjo });
+                        progressBar1.Value = i;
                         excelApp.Quit();
                     }
                     excelApp.Quit();
@@ -345,7 +347,8 @@ namespace tippcalc
         private void excelimport_Paint(object sender, PaintEventArgs e)
         {
             // The form has no border of its own, so a 3-pixel black frame is drawn around it.
-            e.Graphics.DrawRectangle(new Pen(Color.Black, 3), this.DisplayRectangle);
+            using (Pen pen = new Pen(Color.Black, 3))
+                e.Graphics.DrawRectangle(pen, this.DisplayRectangle);
         }
 
         /// <summary>
