@@ -27,8 +27,14 @@ namespace tippcalc.Tests
         {
             Seged.Adatbazis("INSERT INTO eredmenyek (blinkek_id, bajnokiev, team1, team2, datum, vege1, vege2) VALUES (1, 2018, 'A', 'B', '2019-01-01', 1, 0);");
             Form1 form = Seged.Indit();
-            ToolStripItem anglia = Seged.Menu(form, "frissitésToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(m => m.Text == "Anglia");
-            anglia.PerformClick();
+            ToolStripItem[] ligak = Seged.Menu(form, "frissitésToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().ToArray();
+            ToolStrip sav = Seged.Mezo<ToolStrip>(form, "toolStrip1");
+
+            // A league without links has no page to read, and its refresh ends at once.
+            ligak.Single(m => m.Text == "Spanyolország").PerformClick();
+            Seged.Var(() => form.linklist != null && form.megyafrissites == 0 && !sav.Visible);
+
+            ligak.Single(m => m.Text == "Anglia").PerformClick();
             ToolStripProgressBar folyamat = Seged.Mezo<ToolStripProgressBar>(form, "toolStripProgressBar1");
             Seged.Var(() => folyamat.Maximum == 1);
 

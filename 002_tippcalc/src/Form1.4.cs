@@ -266,7 +266,7 @@ namespace tippcalc
                     }));
                     web2kesz = 0;
                     html222 = "";
-                    webBrowser2.Navigate(blinklist[i].link);
+                    this.Invoke(new Action(() => webBrowser2.Navigate(blinklist[i].link)));
                     System.Threading.Thread.Sleep(2000);
                     while (web2kesz == 0)
                   {
@@ -292,7 +292,7 @@ namespace tippcalc
                                   System.Threading.Thread.Sleep(2000);
                                   web2kesz = 0;
                                   html222 = "";
-                                  webBrowser2.Navigate(curr);
+                                  this.Invoke(new Action(() => webBrowser2.Navigate(curr)));
                                   while (web2kesz == 0)
                                   {
                                       System.Threading.Thread.Sleep(1000);
@@ -334,6 +334,13 @@ namespace tippcalc
                 toolStrip1.Visible = true;
             }));
 
+            // Without a results page the refresh ends here, as MyScript ends it after the last one.
+            if (linklist.Count == 0)
+            {
+                megyafrissites = 0;
+                this.Invoke(new Action(() => toolStrip1.Visible = false));
+                return;
+            }
             frissites(0);
         }
 
@@ -342,8 +349,11 @@ namespace tippcalc
             MyScript alma = new MyScript(linklist[i].blinkekid, i);
             try
             {
-                webBrowser1.Url = new System.Uri("about:blank");
-                webBrowser1.Stop();
+                this.Invoke(new Action(() =>
+                {
+                    webBrowser1.Url = new System.Uri("about:blank");
+                    webBrowser1.Stop();
+                }));
             }
             catch (Exception)
             {

@@ -24,7 +24,7 @@ namespace tippcalc
         /// <summary>
         /// Set to 1 by webBrowser2 when the page in html222 has loaded.
         /// </summary>
-        public int web2kesz = 0;
+        public volatile int web2kesz = 0;
         public string html222 = "";
         /// <summary>
         /// The odds site walk of Körte and Alma: the league links, and for Alma its place in them.
