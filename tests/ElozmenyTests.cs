@@ -76,6 +76,11 @@ namespace tippcalc.Tests
             Assert.Equal(new[] { "Adja meg a Arsenal Oddsportalos nevét!" }, Seged.Kerdesek);
             Assert.Contains("Arsenal=Arsenal FC, Chelsea=Chelsea", Nevek());
             Assert.Equal("00" + new string('3', 6), Tipusok(form));
+
+            // An empty answer, as Cancel gives, keeps the stored name.
+            Seged.Valaszok.Enqueue("");
+            Seged.Menu(form, "team1menu").PerformClick();
+            Assert.Contains("Arsenal=Arsenal FC, Chelsea=Chelsea", Nevek());
             form.Close();
         }
 

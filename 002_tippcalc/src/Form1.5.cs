@@ -631,9 +631,10 @@ namespace tippcalc
                     if (masik == "")
                         masik = nev;
                     string uzenet = "Adja meg a " + nev + " Oddsportalos nevét!";
-                    // Cancelling the input box returns an empty string, which is then saved as the
-                    // name.
+                    // Cancelling the input box returns an empty string, which leaves the name as it
+                    // is.
                     masik = Microsoft.VisualBasic.Interaction.InputBox(uzenet, "Figyelem", masik, 100, 100);
+                    if (masik == "") return;
                     if (id == -1)
                     {
                         sqlcommand = "INSERT INTO  csapatnevek2 (betfair, oddsportal) VALUES (@betfair, @oddsportal)";
