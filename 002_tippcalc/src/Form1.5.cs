@@ -87,9 +87,9 @@ namespace tippcalc
                         string old = driver.Url;
                         driver.Navigate().GoToUrl(af.link);
                         int j = 0;
-                        // Busy-waits until the browser reports a new address; if the link equals
-                        // the current address this loop never ends.
-                        while (driver.Url == old)
+                        // Busy-waits until the browser reports a new address, or the link itself
+                        // when it is the address the browser was already on.
+                        while (driver.Url == old && driver.Url != af.link)
                         {
                             toolStripLabel1.Text = af.bajnoksagnev + " " + j.ToString();
                             toolStrip1.Refresh();
