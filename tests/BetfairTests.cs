@@ -39,11 +39,20 @@ namespace tippcalc.Tests
             Seged.Adatbazis(Elozmenyek);
             Form1 form = Seged.Indit();
 
-            Assert.Equal(new[] { "Anglia", "Magyarország", "Olaszország", "Portugália", "Skócia", "Spanyolország" },
+            Assert.Equal(new[] { "Anglia", "Brazília", "Magyarország", "Olaszország", "Portugália", "Skócia", "Spanyolország" },
                 Seged.Menu(form, "frissitésToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Select(m => m.Text));
             ComboBox ligak = Seged.Mezo<ComboBox>(form, "colorSelector1");
             Assert.Same(form.bajnoksagok, ligak.DataSource);
-            Assert.Equal(5, form.bajnoksagok.Count(b => b.kep != null));
+            Assert.Equal(6, form.bajnoksagok.Count(b => b.kep != null));
+            // The list opens also with no league chosen; an error in drawing it would open a dialog.
+            Form hiba = null;
+            Seged.Modalis = ablak => { hiba = ablak; ablak.Close(); };
+            ligak.SelectedIndex = -1;
+            ligak.DroppedDown = true;
+            Seged.Var(1000);
+            Assert.Null(hiba);
+            ligak.DroppedDown = false;
+            Seged.Modalis = null;
 
             Func<int, int, int, int, DateTime> helyi = (nap, ora, perc, _) => new DateTime(2030, nap > 30 ? 5 : 4, nap > 30 ? nap - 30 : nap, ora, perc, 0, DateTimeKind.Utc).ToLocalTime();
             Assert.Equal(new[]
@@ -52,14 +61,15 @@ namespace tippcalc.Tests
                 helyi(31, 18, 30, 0) + "|Arsenal|Chelsea|10932509|31000001|2",
                 helyi(32, 19, 0, 0) + "|Real Madrid|Sevilla|117|31000002|2",
                 helyi(33, 11, 30, 0) + "|Celtic|Rangers|105|31000004|2",
-                helyi(34, 19, 0, 0) + "|Benfica|Porto|99|31000007|2"
+                helyi(34, 19, 0, 0) + "|Benfica|Porto|99|31000007|2",
+                helyi(35, 22, 0, 0) + "|Santos|Gremio|321319|31000008|2"
             }, form.dataGridView1.Rows.Cast<DataGridViewRow>().Select(Sor));
             Assert.All(form.dataGridView1.Rows.Cast<DataGridViewRow>(), s => Assert.NotNull(s.Cells[0].Value));
 
             DataGridViewRow real = form.dataGridView1.Rows[2];
             Seged.Var(() => Jel(real) == "Real Madrid jo");
             Seged.Var(1000);
-            Assert.Equal(new[] { "Ferencvaros nemjo", "Arsenal nemjo", "Real Madrid jo", "Celtic nemjo", "Benfica nemjo" }, form.dataGridView1.Rows.Cast<DataGridViewRow>().Select(Jel));
+            Assert.Equal(new[] { "Ferencvaros nemjo", "Arsenal nemjo", "Real Madrid jo", "Celtic nemjo", "Benfica nemjo", "Santos nemjo" }, form.dataGridView1.Rows.Cast<DataGridViewRow>().Select(Jel));
             form.Close();
         }
 
@@ -91,7 +101,8 @@ namespace tippcalc.Tests
 
             Seged.Mezo<Button>(form, "button1").PerformClick();
 
-            // Its country list for the first group has no PT, so Benfica is not listed again.
+            // Its country lists have no PT in the first group and no BR in the second, so Benfica
+            // and Santos are not listed again.
             Assert.Equal(new[] { "Ferencvaros", "Arsenal", "Real Madrid", "Celtic" }, form.dataGridView1.Rows.Cast<DataGridViewRow>().Select(s => s.Cells["team1"].Value));
             form.dataGridView1.ClearSelection();
             form.dataGridView1.CurrentCell = form.dataGridView1.Rows[1].Cells[1];

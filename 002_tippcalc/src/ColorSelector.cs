@@ -29,11 +29,11 @@ namespace tippcalc
                 // The button rectangle is one pixel larger on every side, so its border lies just
                 // outside the client area.
                 if (this.DroppedDown == true)
-                    ButtonRenderer.DrawButton(this.CreateGraphics(),
+                    ButtonRenderer.DrawButton(e.Graphics,
                         new Rectangle(ClientRectangle.X - 1, ClientRectangle.Y - 1, ClientRectangle.Width + 2, ClientRectangle.Height + 2),
                         System.Windows.Forms.VisualStyles.PushButtonState.Pressed);
                 else
-                    ButtonRenderer.DrawButton(this.CreateGraphics(),
+                    ButtonRenderer.DrawButton(e.Graphics,
                         new Rectangle(ClientRectangle.X - 1, ClientRectangle.Y - 1, ClientRectangle.Width + 2, ClientRectangle.Height + 2),
                         System.Windows.Forms.VisualStyles.PushButtonState.Normal);
                 // This expects DataSource to be a List<bajnoksaglist> and shows the selected
@@ -42,7 +42,7 @@ namespace tippcalc
                 if (item.kep != null)
                     e.Graphics.DrawImage(item.kep, 3, 3);
                 // The text starts at x=19, which leaves 16 pixels after the icon drawn at x=3.
-                e.Graphics.DrawString(item.megnevezes, this.Font, new SolidBrush(Color.Black), 19, 5);
+                e.Graphics.DrawString(item.megnevezes, this.Font, Brushes.Black, 19, 5);
                 base.OnPaint(e);
             }
             catch
@@ -53,7 +53,7 @@ namespace tippcalc
         {
             // List entries are drawn only while the list is open, and the closed face is painted
             // by OnPaint.
-            if (this.DroppedDown == true)
+            if (this.DroppedDown == true && e.Index >= 0)
             {
                 e.DrawBackground();
                 e.DrawFocusRectangle();
@@ -61,7 +61,8 @@ namespace tippcalc
                 if (item.kep != null)
                     e.Graphics.DrawImage(item.kep, e.Bounds.Left, e.Bounds.Top);
                 // The text is shifted 16 pixels right to clear the icon and 2 pixels down.
-                e.Graphics.DrawString(item.megnevezes, e.Font, new SolidBrush(e.ForeColor), e.Bounds.Left + 16, e.Bounds.Top + 2);
+                using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                    e.Graphics.DrawString(item.megnevezes, e.Font, brush, e.Bounds.Left + 16, e.Bounds.Top + 2);
                 base.OnDrawItem(e);
             }
         }

@@ -381,7 +381,7 @@ namespace tippcalc
                                             else if (eventl.result[i].Event.CountryCode == "DE")
                                                 dataGridView1.Rows.Add(Properties.Resources.germany2, eventl.result[i].Event.OpenDate, teamA, teamB, "61", eventl.result[i].Event.Id, Properties.Resources.nemjo, 2);
                                             else if (eventl.result[i].Event.CountryCode == "BR")
-                                                dataGridView1.Rows.Add(Properties.Resources.brazil2, eventl.result[i].Event.OpenDate, teamA, teamB, "11015754", eventl.result[i].Event.Id, Properties.Resources.nemjo, 2);
+                                                dataGridView1.Rows.Add(Properties.Resources.brazil2, eventl.result[i].Event.OpenDate, teamA, teamB, "321319", eventl.result[i].Event.Id, Properties.Resources.nemjo, 2);
                                             else if (eventl.result[i].Event.CountryCode == "DK")
                                                 dataGridView1.Rows.Add(Properties.Resources.denmark2, eventl.result[i].Event.OpenDate, teamA, teamB, "25", eventl.result[i].Event.Id, Properties.Resources.nemjo, 2);
                                             else if (eventl.result[i].Event.CountryCode == "NL")
@@ -553,8 +553,9 @@ namespace tippcalc
                     
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message + ex.StackTrace);
             }
 
 
