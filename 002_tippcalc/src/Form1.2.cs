@@ -343,7 +343,7 @@ namespace tippcalc
                             }
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception ex) { MessageBox.Show(ex.Message); }
                 }
             }
         }

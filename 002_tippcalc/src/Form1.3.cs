@@ -187,7 +187,7 @@ namespace tippcalc
                                 }
                                 using (Stream rpcResponse = ((HttpWebResponse)rpcRequest.GetResponse()).GetResponseStream())
                                 {
-                                    using (StreamReader rpcReader = new StreamReader(rpcResponse, Encoding.Default))
+                                    using (StreamReader rpcReader = new StreamReader(rpcResponse, Encoding.UTF8))
                                     {
                                         return rpcReader.ReadToEnd();
                                     }

@@ -32,7 +32,7 @@ namespace tippcalc
         private void futbol24ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (dataGridView1.SelectedRows.Count == 0) return;
-            if (dataGridView1.SelectedRows[0].Cells["apitipus"].Value == "1")
+            if (dataGridView1.SelectedRows[0].Cells["apitipus"].Value.ToString() == "1")
             {
                 using (MySqlConnection conn = new MySqlConnection(myConnectionString))
                 {
@@ -481,7 +481,7 @@ namespace tippcalc
                             }
 
                             using (Stream stream = httpWebRequest.GetResponse().GetResponseStream())
-                            using (StreamReader reader = new StreamReader(stream, Encoding.Default))
+                            using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
                             {
                                 result = reader.ReadToEnd();
                             }

@@ -256,7 +256,7 @@ namespace tippcalc
                                 streamWriter.Write(linktohang);
                             }
                             using (System.IO.Stream s = ((HttpWebResponse)httpRequest.GetResponse()).GetResponseStream())
-                            using (System.IO.StreamReader sr = new System.IO.StreamReader(s, Encoding.Default))
+                            using (System.IO.StreamReader sr = new System.IO.StreamReader(s, Encoding.UTF8))
                             {
                                 datetext = sr.ReadToEnd();
 

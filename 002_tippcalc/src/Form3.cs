@@ -730,7 +730,7 @@ namespace tippcalc {
                 }
 
                 using (Stream stream = ((HttpWebResponse)mcRequest.GetResponse()).GetResponseStream()) {
-                    using (StreamReader reader = new StreamReader(stream, Encoding.Default)) {
+                    using (StreamReader reader = new StreamReader(stream, Encoding.UTF8)) {
                         responseString = reader.ReadToEnd();
                     }
                 }
@@ -813,7 +813,7 @@ namespace tippcalc {
                 }
 
                 using (Stream stream = ((HttpWebResponse)listmarketbook2.GetResponse()).GetResponseStream()) {
-                    using (StreamReader reader = new StreamReader(stream, Encoding.Default)) {
+                    using (StreamReader reader = new StreamReader(stream, Encoding.UTF8)) {
                         responseString = reader.ReadToEnd();
                     }
                 }
