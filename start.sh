@@ -7,14 +7,14 @@
 # bumm=ID, bamm=ID, debug=1.
 set -e
 cd "$(dirname "$0")"
-dotnet build 002_tippcalc/tippcalc.csproj
+dotnet build tippcalc/tippcalc.csproj
 dotnet build stubs/standin/standin.csproj
 service mariadb start
 bash db/setup.sh
 mysql odds < stubs/standin/odds.sql
 id tippcalc >/dev/null 2>&1 || useradd -m tippcalc
 rm -rf run
-cp -r 002_tippcalc/bin/Debug/net48 run
+cp -r tippcalc/bin/Debug/net48 run
 sed -i 's#https://identitysso-cert.betfair.com#http://127.0.0.1:8089#; s#https://identitysso.betfair.com#http://127.0.0.1:8089#;
   s#https://api.betfair.com#http://127.0.0.1:8089#; s#http://www.oddsportal.com#http://127.0.0.1:8089#' run/tippcalc.exe.config
 bash stubs/certs.sh run
