@@ -26,8 +26,7 @@ namespace tippcalc
             string sql = "";
             try
             {
-                String connectionString = myConnectionString;
-                using (MySqlConnection connection = new MySqlConnection(connectionString))
+                using (MySqlConnection connection = new MySqlConnection(myConnectionString))
                 {
                     connection.Open();
                     int count = 1;
@@ -141,11 +140,10 @@ namespace tippcalc
                 {
                     try
                     {
-                        String connectionString = myConnectionString;
                         // Cleared before the queries so a failed load does not leave the previous
                         // match's rows mixed in.
                         dataGridView2.Rows.Clear();
-                        using (MySqlConnection connection = new MySqlConnection(connectionString))
+                        using (MySqlConnection connection = new MySqlConnection(myConnectionString))
                         {
                             connection.Open();
                             string team1adat = "";

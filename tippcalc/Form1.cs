@@ -35,10 +35,6 @@ namespace tippcalc
             toolStrip1.Visible = false;
 
 
-            String account = "ACCOUNT";
-            String passwd = "PASSWORD";
-            String passCombine = "Basic " + Base64Encode(account + ":" + passwd);
-
             bajnoksagok = new List<bajnoksaglist>();
 
 
@@ -173,7 +169,7 @@ namespace tippcalc
 
             colorSelector1.DataSource = bajnoksagok;
 
-            string datetext = "";
+            string responseText = "";
 
             try
             {
@@ -203,12 +199,12 @@ namespace tippcalc
                 using (System.IO.Stream s = ((HttpWebResponse)myRequest.GetResponse()).GetResponseStream())
                 using (System.IO.StreamReader sr = new System.IO.StreamReader(s, Encoding.Default))
                 {
-                    datetext = sr.ReadToEnd();
+                    responseText = sr.ReadToEnd();
 
                 }
                 // The session token from this login is sent as X-Authentication on every
                 // listEvents request.
-                loginresult result = JsonConvert.DeserializeObject<loginresult>(datetext);
+                loginresult result = JsonConvert.DeserializeObject<loginresult>(responseText);
 
                 // SelectionChanged is detached while rows are added and sorted, so the handler
                 // does not fire once per row. It is reattached after the try block, so it comes
@@ -236,7 +232,7 @@ namespace tippcalc
                         {
                             String betf_csoport = rdr["betfair"].ToString();
 
-                            string linktohang = "{\"jsonrpc\": \"2.0\", \"method\": \"SportsAPING/v1.0/listEvents\", \"params\": {\"filter\": {\"eventTypeIds\": [\"1\"], \"competitionIds\": [" + betf_csoport + "]}}, \"id\": \"1\"}";
+                            string requestBody = "{\"jsonrpc\": \"2.0\", \"method\": \"SportsAPING/v1.0/listEvents\", \"params\": {\"filter\": {\"eventTypeIds\": [\"1\"], \"competitionIds\": [" + betf_csoport + "]}}, \"id\": \"1\"}";
 
                             string application = "APP_KEY";
                             string authentication = result.sessionToken;
@@ -253,15 +249,15 @@ namespace tippcalc
                             using (Stream stream = httpRequest.GetRequestStream())
                             using (StreamWriter streamWriter = new StreamWriter(stream, Encoding.Default))
                             {
-                                streamWriter.Write(linktohang);
+                                streamWriter.Write(requestBody);
                             }
                             using (System.IO.Stream s = ((HttpWebResponse)httpRequest.GetResponse()).GetResponseStream())
                             using (System.IO.StreamReader sr = new System.IO.StreamReader(s, Encoding.UTF8))
                             {
-                                datetext = sr.ReadToEnd();
+                                responseText = sr.ReadToEnd();
 
                             }
-                            Eventlist eventl = JsonConvert.DeserializeObject<Eventlist>(datetext);
+                            Eventlist eventl = JsonConvert.DeserializeObject<Eventlist>(responseText);
 
 
                             for (int i = 0; i < eventl.result.Count; i++)
@@ -442,7 +438,7 @@ namespace tippcalc
             {
                 // The last response text is appended, so the message also shows what the server
                 // returned before the failure.
-                MessageBox.Show(ex.Message + ex.StackTrace + datetext);
+                MessageBox.Show(ex.Message + ex.StackTrace + responseText);
             }
 
 
@@ -466,7 +462,7 @@ namespace tippcalc
                 using (MySqlConnection conn = new MySqlConnection(myConnectionString))
                 {
                     conn.Open();
-                    Dictionary<string, int> dctemp = new Dictionary<string, int>();
+                    Dictionary<string, int> nemjok = new Dictionary<string, int>();
 
                     // Flags teams whose result history is out of date. For each team in its
                     // league's latest season with fontos = 1, the inner subquery takes the date of
@@ -515,7 +511,7 @@ namespace tippcalc
                             // Only flagged teams are stored. A team returned more than once simply
                             // overwrites its own key.
                             if (rdr["nemjo"].ToString() == "1")
-                                dctemp[rdr["nev"].ToString()] = Convert.ToInt32(rdr["nemjo"]);
+                                nemjok[rdr["nev"].ToString()] = Convert.ToInt32(rdr["nemjo"]);
                         }
                     }
 
@@ -526,7 +522,7 @@ namespace tippcalc
                         // Cells 2 and 3 hold the team names. A match is marked when either team
                         // name equals a flagged name exactly, with case and spacing counted. Only
                         // unmarked matches are queued for the background check.
-                        if (dctemp.ContainsKey(dataGridView1.Rows[i].Cells[2].Value.ToString()) || dctemp.ContainsKey(dataGridView1.Rows[i].Cells[3].Value.ToString()))
+                        if (nemjok.ContainsKey(dataGridView1.Rows[i].Cells[2].Value.ToString()) || nemjok.ContainsKey(dataGridView1.Rows[i].Cells[3].Value.ToString()))
                         {
                             dataGridView1.Rows[i].Cells["joe"].Value = Properties.Resources.nemjo;
                         }
@@ -548,8 +544,8 @@ namespace tippcalc
                     // The check runs on its own thread so the form can finish loading. A Thread is
                     // a foreground thread by default, so the process stays alive until megjocheck
                     // returns. list1 is not used again on this thread after the handoff.
-                    Thread Griper = new Thread(() => megjocheck(list1));
-                    Griper.Start();
+                    Thread checkThread = new Thread(() => megjocheck(list1));
+                    checkThread.Start();
                     
                 }
             }
