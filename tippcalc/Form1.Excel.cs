@@ -408,15 +408,14 @@ namespace tippcalc
                             // "username:password" pair.
                             string svcCredentials = "Basic " + Base64Encode(username + ":" + password);
 
-                            // eventid holds the grid's "leagueid" cell and is sent as the
-                            // leagueids filter. league holds the "eventid" cell and is compared
+                            // leagueid is sent as the leagueids filter, and eventid is compared
                             // with each event's id below.
-                            var eventid = dataGridView1.SelectedRows[0].Cells["leagueid"].Value.ToString();
-                            var league = dataGridView1.SelectedRows[0].Cells["eventid"].Value.ToString();
+                            var leagueid = dataGridView1.SelectedRows[0].Cells["leagueid"].Value.ToString();
+                            var eventid = dataGridView1.SelectedRows[0].Cells["eventid"].Value.ToString();
 
                             sheet1 = theWorkbook.Worksheets[3];
                             // Decimal odds match the exchange prices written to the same cells.
-                            string url = "https://api.pinnacle.com/v1/odds?sportId=29&oddsFormat=DECIMAL&leagueids="+eventid;
+                            string url = "https://api.pinnacle.com/v1/odds?sportId=29&oddsFormat=DECIMAL&leagueids="+leagueid;
                       
 
                             WebRequest request = WebRequest.Create(url);
@@ -437,7 +436,6 @@ namespace tippcalc
 
                                         string result = streamreader.ReadToEnd();
                                         item = JsonConvert.DeserializeObject<Form1.oddstype>(result);
-                                        var des = JsonConvert.DeserializeObject(result);
 
                                     }
                                 }
@@ -452,7 +450,7 @@ namespace tippcalc
                             { 
                                 for(int j=0; j<item.leagues[i].events.GetLength(0); j++)
                                 {
-                                    if (item.leagues[i].events[j].id.ToString() == league)
+                                    if (item.leagues[i].events[j].id.ToString() == eventid)
                                     {
                            
                                 //match odds
