@@ -7,17 +7,18 @@ using Xunit;
 namespace tippcalc.Tests
 {
     /// <summary>
-    /// The jobs that run in Form1's WebBrowser controls. Mono's WebBrowser loads no page, so the
-    /// tests hand each page to the code that reads it, as the control's load handlers do.
+    /// Frissítés and Alma, which run in Form1's WebBrowser controls. Mono's WebBrowser loads no
+    /// page, so the tests hand each page to the code that reads it, as the control's load handlers
+    /// do.
     /// </summary>
     public class BongeszoTests
     {
         // As webBrowser2_DocumentCompleted does once frissstart's page has loaded.
         static void Betolt(Form1 form, string html)
         {
-            Seged.Var(() => form.web2kesz == 0 && form.html222 == "");
+            Seged.Var(() => form.web2kesz == 0 && form.web2html == "");
             Seged.Var(500);
-            form.html222 = html;
+            form.web2html = html;
             form.web2kesz = 1;
             Seged.Var(() => form.web2kesz == 0 || form.linklist.Count > 0);
         }

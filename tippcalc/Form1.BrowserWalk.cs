@@ -22,10 +22,10 @@ namespace tippcalc
         /// </summary>
         public List<linkek> linklist;
         /// <summary>
-        /// Set to 1 by webBrowser2 when the page in html222 has loaded.
+        /// Set to 1 by webBrowser2 when the page in web2html has loaded.
         /// </summary>
         public volatile int web2kesz = 0;
-        public string html222 = "";
+        public string web2html = "";
         /// <summary>
         /// The odds site walk of Körte and Alma: the league links, and for Alma its place in them.
         /// </summary>
@@ -75,7 +75,7 @@ namespace tippcalc
 
         private void webBrowser2_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
         {
-            html222 = webBrowser2.DocumentText;
+            web2html = webBrowser2.DocumentText;
             web2kesz = 1;
         }
 

@@ -53,8 +53,8 @@ namespace tippcalc
                             }
                         }
                     }
-                    string scit = "Adja meg a " + dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString() + " Futbal24-es nevét!";
-                    nev = Microsoft.VisualBasic.Interaction.InputBox(scit, "Figyelem", nev, 100, 100);
+                    string uzenet = "Adja meg a " + dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString() + " Futbal24-es nevét!";
+                    nev = Microsoft.VisualBasic.Interaction.InputBox(uzenet, "Figyelem", nev, 100, 100);
                     if (nev == "") return;
                     if (csapatnevvariacokid == -1)
                     {
@@ -93,8 +93,8 @@ namespace tippcalc
                             }
                         }
                     }
-                    scit = "Adja meg a " + dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString() + " Futbal24-es nevét!";
-                    nev = Microsoft.VisualBasic.Interaction.InputBox(scit, "Figyelem", nev, 100, 100);
+                    uzenet = "Adja meg a " + dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString() + " Futbal24-es nevét!";
+                    nev = Microsoft.VisualBasic.Interaction.InputBox(uzenet, "Figyelem", nev, 100, 100);
                     if (nev == "") return;
                     if (csapatnevvariacokid == -1)
                     {
@@ -139,8 +139,8 @@ namespace tippcalc
                             }
                         }
                     }
-                    string scit = "Adja meg a " + dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString() + " Futbal24-es nevét!";
-                    nev = Microsoft.VisualBasic.Interaction.InputBox(scit, "Figyelem", nev, 100, 100);
+                    string uzenet = "Adja meg a " + dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString() + " Futbal24-es nevét!";
+                    nev = Microsoft.VisualBasic.Interaction.InputBox(uzenet, "Figyelem", nev, 100, 100);
                     if (nev == "") return;
                     if (csapatnevvariacokid == -1)
                     {
@@ -179,8 +179,8 @@ namespace tippcalc
                             }
                         }
                     }
-                    scit = "Adja meg a " + dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString() + " Futbal24-es nevét!";
-                    nev = Microsoft.VisualBasic.Interaction.InputBox(scit, "Figyelem", nev, 100, 100);
+                    uzenet = "Adja meg a " + dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString() + " Futbal24-es nevét!";
+                    nev = Microsoft.VisualBasic.Interaction.InputBox(uzenet, "Figyelem", nev, 100, 100);
                     if (nev == "") return;
                     if (csapatnevvariacokid == -1)
                     {
@@ -265,22 +265,22 @@ namespace tippcalc
                         toolStrip1.Refresh();
                     }));
                     web2kesz = 0;
-                    html222 = "";
+                    web2html = "";
                     this.Invoke(new Action(() => webBrowser2.Navigate(blinklist[i].link)));
                     System.Threading.Thread.Sleep(2000);
                     while (web2kesz == 0)
                   {
                       System.Threading.Thread.Sleep(1000);
                   }
-                  string html = html222;
+                  string html = web2html;
                   html = html.Substring(html.IndexOf("gray2 onchangeurl"));
-                  string[] honap = html.Split(new string[] { "<option value=" }, StringSplitOptions.None);
-                      for (int j = 0; j < honap.GetLength(0); j++)
+                  string[] idenyek = html.Split(new string[] { "<option value=" }, StringSplitOptions.None);
+                      for (int j = 0; j < idenyek.GetLength(0); j++)
                       {
                           try
                           {
-                              string s = honap[j];
-                              string ss = honap[j];
+                              string s = idenyek[j];
+                              string ss = idenyek[j];
                               s = s.Substring(0, s.IndexOf('>') - 1).Replace("\"", "").Replace("selected=selected", "");
                               s = s.Replace(" ", "");
                               ss = ss.Substring(ss.IndexOf(">") + 1);
@@ -291,28 +291,28 @@ namespace tippcalc
                                   curr = "http://www.futbol24.com" + s + "results/#statLR-Page=0";
                                   System.Threading.Thread.Sleep(2000);
                                   web2kesz = 0;
-                                  html222 = "";
+                                  web2html = "";
                                   this.Invoke(new Action(() => webBrowser2.Navigate(curr)));
                                   while (web2kesz == 0)
                                   {
                                       System.Threading.Thread.Sleep(1000);
                                   }
-                                  string siml = html222;
-                                  siml = siml.Substring(siml.IndexOf("number-total") + 14);
-                                  siml = siml.Substring(0, siml.IndexOf("<"));
-                                  int simi = 1;
+                                  string talalatszam = web2html;
+                                  talalatszam = talalatszam.Substring(talalatszam.IndexOf("number-total") + 14);
+                                  talalatszam = talalatszam.Substring(0, talalatszam.IndexOf("<"));
+                                  int oldalszam = 1;
                                   try
                                   {
-                                      simi = (int)(Convert.ToDouble(siml) / 50) + 1;
+                                      oldalszam = (int)(Convert.ToDouble(talalatszam) / 50) + 1;
                                   }
                                   catch
                                   {
                                   }
-                                  for (int sim = 0; sim < simi; sim++)
+                                  for (int oldal = 0; oldal < oldalszam; oldal++)
                                   {
                                       linkek adat = blinklist[i];
                                       adat.aktev = ev;
-                                    adat.link = "http://www.futbol24.com" + s + "results/#statLR-Page=" + sim.ToString();
+                                    adat.link = "http://www.futbol24.com" + s + "results/#statLR-Page=" + oldal.ToString();
                                     linklist.Add(adat);
                                   }
                               }
@@ -346,7 +346,7 @@ namespace tippcalc
 
         public void frissites(int i)
         {
-            MyScript alma = new MyScript(linklist[i].blinkekid, i);
+            MyScript script = new MyScript(linklist[i].blinkekid, i);
             try
             {
                 this.Invoke(new Action(() =>
@@ -366,7 +366,7 @@ namespace tippcalc
               webBrowser1 = new WebBrowser();
               webBrowser1.NewWindow += wb_NewWindow;
               webBrowser1.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(webBrowser1_DocumentCompleted);
-              webBrowser1.ObjectForScripting = alma;
+              webBrowser1.ObjectForScripting = script;
               webBrowser1.ScriptErrorsSuppressed = true;
               webBrowser1.Navigate(linklist[i].link);
             }));
@@ -446,7 +446,7 @@ namespace tippcalc
             {
                 result = reader.ReadToEnd();
             }
-            loginresult alma = JsonConvert.DeserializeObject<loginresult>(result);
+            loginresult login = JsonConvert.DeserializeObject<loginresult>(result);
 
             
             dataGridView1.SelectionChanged -= new EventHandler(dataGridView1_SelectionChanged);
@@ -461,10 +461,10 @@ namespace tippcalc
                     {
                         while (rdr.Read())
                         {
-                            string baj = rdr["betfair"].ToString();
-                            postData = "{\"jsonrpc\": \"2.0\", \"method\": \"SportsAPING/v1.0/listEvents\", \"params\": {\"filter\": {\"eventTypeIds\": [\"1\"], \"competitionIds\": [" + baj + "]}}, \"id\": \"1\"}";
+                            string betf_csoport = rdr["betfair"].ToString();
+                            postData = "{\"jsonrpc\": \"2.0\", \"method\": \"SportsAPING/v1.0/listEvents\", \"params\": {\"filter\": {\"eventTypeIds\": [\"1\"], \"competitionIds\": [" + betf_csoport + "]}}, \"id\": \"1\"}";
                             string appkey = "YOUR_APP_KEY";
-                            string sessiontoken = alma.sessionToken;
+                            string sessiontoken = login.sessionToken;
                             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(Properties.Settings.Default.betfairApi);
                             httpWebRequest.Accept = "application/json";
                             httpWebRequest.Method = "POST";
@@ -488,40 +488,40 @@ namespace tippcalc
 
 
 
-                            Data.Eventlist alma2 = JsonConvert.DeserializeObject<Data.Eventlist>(result);
-                            for (int f = 0; f < alma2.result.Count; f++)
+                            Data.Eventlist eventl = JsonConvert.DeserializeObject<Data.Eventlist>(result);
+                            for (int f = 0; f < eventl.result.Count; f++)
                             {
                                 try
                                 {
-                                    string x1 = alma2.result[f].Event.Name.Split(new string[] { " v " }, StringSplitOptions.None)[0];
-                                    string x2 = alma2.result[f].Event.Name.Split(new string[] { " v " }, StringSplitOptions.None)[1];
-                                    alma2.result[f].Event.OpenDate = DateTime.SpecifyKind(alma2.result[f].Event.OpenDate, DateTimeKind.Utc).ToLocalTime();
-                                    if (x1 != "" && x2 != "")
+                                    string teamA = eventl.result[f].Event.Name.Split(new string[] { " v " }, StringSplitOptions.None)[0];
+                                    string teamB = eventl.result[f].Event.Name.Split(new string[] { " v " }, StringSplitOptions.None)[1];
+                                    eventl.result[f].Event.OpenDate = DateTime.SpecifyKind(eventl.result[f].Event.OpenDate, DateTimeKind.Utc).ToLocalTime();
+                                    if (teamA != "" && teamB != "")
                                     {
                                         if (rdr["csoport"].ToString() == "1")
                                         {
-                                            if (alma2.result[f].Event.CountryCode == "GB") dataGridView1.Rows.Add(Properties.Resources.england, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "10932509", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "ES") dataGridView1.Rows.Add(Properties.Resources.spain, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "117", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "HU") dataGridView1.Rows.Add(Properties.Resources.hungary, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "1842928", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "TR") dataGridView1.Rows.Add(Properties.Resources.turkey, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "194215", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "IT") dataGridView1.Rows.Add(Properties.Resources.italy, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "81", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "RU") dataGridView1.Rows.Add(Properties.Resources.russia, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "101", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "GR") dataGridView1.Rows.Add(Properties.Resources.greece, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "67", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "NO") dataGridView1.Rows.Add(Properties.Resources.norveg, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "11068551", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "CZ") dataGridView1.Rows.Add(Properties.Resources.cseh, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "21", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "FR") dataGridView1.Rows.Add(Properties.Resources.france, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "55", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "AU") dataGridView1.Rows.Add(Properties.Resources.australia, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "11418298", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "MX") dataGridView1.Rows.Add(Properties.Resources.mexico, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "5627174", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "BE") dataGridView1.Rows.Add(Properties.Resources.belgium, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "312382\",\"89979", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "SE") dataGridView1.Rows.Add(Properties.Resources.sved, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "129", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "US") dataGridView1.Rows.Add(Properties.Resources.usa, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "141", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            if (eventl.result[f].Event.CountryCode == "GB") dataGridView1.Rows.Add(Properties.Resources.england, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "10932509", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "ES") dataGridView1.Rows.Add(Properties.Resources.spain, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "117", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "HU") dataGridView1.Rows.Add(Properties.Resources.hungary, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "1842928", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "TR") dataGridView1.Rows.Add(Properties.Resources.turkey, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "194215", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "IT") dataGridView1.Rows.Add(Properties.Resources.italy, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "81", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "RU") dataGridView1.Rows.Add(Properties.Resources.russia, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "101", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "GR") dataGridView1.Rows.Add(Properties.Resources.greece, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "67", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "NO") dataGridView1.Rows.Add(Properties.Resources.norveg, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "11068551", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "CZ") dataGridView1.Rows.Add(Properties.Resources.cseh, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "21", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "FR") dataGridView1.Rows.Add(Properties.Resources.france, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "55", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "AU") dataGridView1.Rows.Add(Properties.Resources.australia, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "11418298", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "MX") dataGridView1.Rows.Add(Properties.Resources.mexico, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "5627174", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "BE") dataGridView1.Rows.Add(Properties.Resources.belgium, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "312382\",\"89979", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "SE") dataGridView1.Rows.Add(Properties.Resources.sved, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "129", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "US") dataGridView1.Rows.Add(Properties.Resources.usa, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "141", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
                                         }
                                         else if (rdr["csoport"].ToString() == "2")
                                         {
-                                            if (alma2.result[f].Event.CountryCode == "GB") dataGridView1.Rows.Add(Properties.Resources.scotland, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "105", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "IT") dataGridView1.Rows.Add(Properties.Resources.italy2, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "83", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "RU") dataGridView1.Rows.Add(Properties.Resources.russia2, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "880458", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
-                                            else if (alma2.result[f].Event.CountryCode == "ES") dataGridView1.Rows.Add(Properties.Resources.spain2, alma2.result[f].Event.OpenDate.ToString(), x1, x2, "119", alma2.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            if (eventl.result[f].Event.CountryCode == "GB") dataGridView1.Rows.Add(Properties.Resources.scotland, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "105", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "IT") dataGridView1.Rows.Add(Properties.Resources.italy2, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "83", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "RU") dataGridView1.Rows.Add(Properties.Resources.russia2, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "880458", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
+                                            else if (eventl.result[f].Event.CountryCode == "ES") dataGridView1.Rows.Add(Properties.Resources.spain2, eventl.result[f].Event.OpenDate.ToString(), teamA, teamB, "119", eventl.result[f].Event.Id, Properties.Resources.nemjo, 2);
                                         }
                                     }
                                     
