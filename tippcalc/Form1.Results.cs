@@ -127,25 +127,25 @@ namespace tippcalc
                                 // example "2019/2020" gives 2019; the full text is kept to find
                                 // the link by its visible text.
                                 leírás = leírás.Split(new char[] { '/' })[0];
-                                int maxpp = 0;
+                                int bajnokiev = 0;
                                 try
                                 {
-                                    maxpp = Convert.ToInt32(leírás);
+                                    bajnokiev = Convert.ToInt32(leírás);
                                 }
                                 catch {}
                                 // Seasons older than the newest season already stored for this
                                 // league are skipped; a label that does not parse as a number
                                 // gives 0 and is skipped unless minev is also 0.
-                                if (maxpp < af.minev) continue;
+                                if (bajnokiev < af.minev) continue;
 
-                                toolStripLabel1.Text = af.bajnoksagnev + " " + maxpp.ToString();
+                                toolStripLabel1.Text = af.bajnoksagnev + " " + bajnokiev.ToString();
                                 toolStrip1.Refresh();
                                 driver.FindElement(By.LinkText(bezáró)).Click();
                                 oldal = driver.PageSource;
                                 if (oldal.IndexOf("No data available") == -1 && oldal.IndexOf("tournamentTable") != -1)
                                 {
                                     string oldal2 = "";
-                                    int keruljunkesaganyagba = 0;
+                                    int vanhianyzo = 0;
                                     oldal = driver.PageSource;
                                     // The results table is cut at the first "/div>" after it, so
                                     // rows after that point are not seen.
@@ -157,7 +157,7 @@ namespace tippcalc
                                     // The first page of a season is probed only to decide whether
                                     // any listed finished match is missing; the scan stops once a
                                     // gap is found.
-                                    for (int s = 0; s < sorok.Length && keruljunkesaganyagba == 0; s++)
+                                    for (int s = 0; s < sorok.Length && vanhianyzo == 0; s++)
                                     {
                                         // A row counts as a finished match only when it carries a
                                         // match link and the deactivate mark and is not live or
@@ -196,14 +196,14 @@ namespace tippcalc
                                                     // differ.
                                                     if (linkszam != talalatok.Count)
                                                     {
-                                                        keruljunkesaganyagba = 1;
+                                                        vanhianyzo = 1;
                                                     }
                                                 }
                                             }
                                         }
                                     }
-                                    if (Program.debug == 1) keruljunkesaganyagba = 1;
-                                    if (keruljunkesaganyagba == 1)
+                                    if (Program.debug == 1) vanhianyzo = 1;
+                                    if (vanhianyzo == 1)
                                     {
                                         try
                                         {
@@ -270,28 +270,28 @@ namespace tippcalc
                                                         string meccslink = lapsorok[k3].Substring(lapsorok[k3].IndexOf("href=\"/soccer"));
                                                         meccslink = meccslink.Substring(meccslink.IndexOf("\"") + 1);
                                                         meccslink = meccslink.Substring(0, meccslink.IndexOf("\""));
-                                                        int tabbarr = 0;
-                                                        using (MySqlConnection myConnectiontabbarr = new MySqlConnection(myConnectionString2))
+                                                        int tarolt = 0;
+                                                        using (MySqlConnection myConnectiontarolt = new MySqlConnection(myConnectionString2))
                                                         {
-                                                            myConnectiontabbarr.Open();
+                                                            myConnectiontarolt.Open();
                                                             sqlcommand = "SELECT * FROM eredmenyek2 WHERE meccslink=@meccslink";
-                                                            using (MySqlCommand mycommandtabbarr = new MySqlCommand(sqlcommand, myConnectiontabbarr))
+                                                            using (MySqlCommand mycommandtarolt = new MySqlCommand(sqlcommand, myConnectiontarolt))
                                                             {
-                                                                mycommandtabbarr.Parameters.AddWithValue("@meccslink", meccslink);
-                                                                using (MySqlDataReader mydataReadertabbarr = mycommandtabbarr.ExecuteReader())
+                                                                mycommandtarolt.Parameters.AddWithValue("@meccslink", meccslink);
+                                                                using (MySqlDataReader mydataReadertarolt = mycommandtarolt.ExecuteReader())
                                                                 {
-                                                                    if (mydataReadertabbarr.HasRows)
-                                                                        tabbarr = 1;
+                                                                    if (mydataReadertarolt.HasRows)
+                                                                        tarolt = 1;
                                                                 }
                                                             }
                                                         }
                                                         // Only matches without a stored row are opened, so
                                                         // reruns add just the new ones.
-                                                        if (tabbarr == 0)
+                                                        if (tarolt == 0)
                                                         {
                                                             driver.FindElement(By.XPath("//a[@href='" + meccslink + "']")).Click();
                                                             string mindentartalmazooldal = driver.PageSource;
-                                                            if (!meccsmentes(mindentartalmazooldal, meccslink, af, maxpp)) return;
+                                                            if (!meccsmentes(mindentartalmazooldal, meccslink, af, bajnokiev)) return;
                                                             // Returns to the results page so the next row's link
                                                             // can be clicked.
                                                             driver.Navigate().Back();
@@ -353,10 +353,10 @@ namespace tippcalc
         }
         /// <summary>
         /// Reads a match page of the odds site (teams, date, final and half-time score) and stores
-        /// the match in eredmenyek2 under the league link af and season maxpp. False when a database
+        /// the match in eredmenyek2 under the league link af and season bajnokiev. False when a database
         /// error, already shown, ends the run.
         /// </summary>
-        private bool meccsmentes(string mindentartalmazooldal, string meccslink, folinkclass af, int maxpp)
+        private bool meccsmentes(string mindentartalmazooldal, string meccslink, folinkclass af, int bajnokiev)
         {
             string oldal, sqlcommand;
             oldal = mindentartalmazooldal.Substring(mindentartalmazooldal.IndexOf("<h1", StringComparison.CurrentCultureIgnoreCase));
@@ -458,7 +458,7 @@ namespace tippcalc
                         {
                             felido2 = "";
                         }
-                        sqlcommand = "INSERT INTO eredmenyek2 (blinkek_id, team1, team2, datum, vege1, vege2,felido1, felido2, fontos, bajnokiev, meccslink) VALUES ('" + af.blinkekid.ToString() + "', @team1,@team2, @datum, @vege1, @vege2, @fel1, @fel2, '" + af.fontos.ToString() + "', '" + maxpp.ToString() + "', @meccslink)";
+                        sqlcommand = "INSERT INTO eredmenyek2 (blinkek_id, team1, team2, datum, vege1, vege2,felido1, felido2, fontos, bajnokiev, meccslink) VALUES ('" + af.blinkekid.ToString() + "', @team1,@team2, @datum, @vege1, @vege2, @fel1, @fel2, '" + af.fontos.ToString() + "', '" + bajnokiev.ToString() + "', @meccslink)";
                         using (MySqlCommand mycommandment = new MySqlCommand(sqlcommand, myConnectionment))
                         {
                             mycommandment.Parameters.AddWithValue("@team1", csapat1);
@@ -605,8 +605,8 @@ namespace tippcalc
         {
             try
             {
-                ToolStripMenuItem ord = (ToolStripMenuItem)sender;
-                string nev = ord.Text;
+                ToolStripMenuItem menupont = (ToolStripMenuItem)sender;
+                string nev = menupont.Text;
                 using (MySqlConnection myConnection = new MySqlConnection(myConnectionString))
                 {
                     myConnection.Open();
