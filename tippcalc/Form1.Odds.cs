@@ -38,7 +38,7 @@ namespace tippcalc
         private void button6_Click(object sender, EventArgs e)
         {
             // Set only by the outer catch; read after both connections have been closed.
-            Int32 add = 0;
+            Int32 retry = 0;
             var service = ChromeDriverService.CreateDefaultService();
             // Hides the chromedriver console window.
             service.HideCommandPromptWindow = true;
@@ -50,7 +50,7 @@ namespace tippcalc
 
             provider.NumberDecimalSeparator = ".";
 
-            string sa = "";
+            string sql = "";
 
             using (MySqlConnection conntab1 = new MySqlConnection(myConnectionString))
             {
@@ -78,21 +78,21 @@ namespace tippcalc
                             // The login fields are found by id and the submit button by an
                             // absolute XPath. A change in the page layout makes these lookups
                             // throw, which lands in the outer catch and its retry.
-                            var textbox = driver.FindElementById("login-username1");
+                            var element = driver.FindElementById("login-username1");
 
-                            textbox.SendKeys("YOUR_USERNAME");
+                            element.SendKeys("YOUR_USERNAME");
 
-                            textbox = driver.FindElementById("login-password1");
+                            element = driver.FindElementById("login-password1");
 
-                            textbox.SendKeys("YOUR_PASSWORD");
+                            element.SendKeys("YOUR_PASSWORD");
 
-                            textbox = driver.FindElementByXPath("//*[@id=\"col-content\"]/div[3]/div/form/div[3]/button");
+                            element = driver.FindElementByXPath("//*[@id=\"col-content\"]/div[3]/div/form/div[3]/button");
 
-                            textbox.Click();
+                            element.Click();
 
                             
 
-                                string bumm = "";
+                                string lszuro = "";
 
                                 // The optional blinkek_id filter is added only when Program.bumm
                                 // is set, and its value is passed as a parameter. This check and
@@ -100,7 +100,7 @@ namespace tippcalc
                                 // gets a placeholder with no value.
                                 if (Program.bumm != "")
                                 {
-                                    bumm = " AND blinkek_id = @bumm ";
+                                    lszuro = " AND blinkek_id = @bumm ";
                                 }
 
 
@@ -110,9 +110,9 @@ namespace tippcalc
                                 // page threw before the update stays NULL and is tried again next
                                 // time. DISTINCT stops one link from being visited once per joined
                                 // row.
-                                sa = "SELECT distinct meccslink FROM eredmenyek2 JOIN tippmentes ON eredmeny_id = eredmenyid  WHERE auto = 0 AND fontos = 1 AND odds1 IS NULL AND eredmenyek2.datum > '2017.10.19'" + bumm;
+                                sql = "SELECT distinct meccslink FROM eredmenyek2 JOIN tippmentes ON eredmeny_id = eredmenyid  WHERE auto = 0 AND fontos = 1 AND odds1 IS NULL AND eredmenyek2.datum > '2017.10.19'" + lszuro;
 
-                                using (MySqlCommand com = new MySqlCommand(sa, conntab1))
+                                using (MySqlCommand com = new MySqlCommand(sql, conntab1))
                                 {
                                     if (Program.bumm != "")
                                     {
@@ -127,7 +127,7 @@ namespace tippcalc
                                             // A path relative to the site root. It is appended to
                                             // the root for navigation and used as the key of the
                                             // update.
-                                            string test = reader["meccslink"].ToString();
+                                            string meccslink = reader["meccslink"].ToString();
 
                                             try
                                             {
@@ -140,11 +140,11 @@ namespace tippcalc
                                                 double? htodds2 = null;
                                                 double? htodds3 = null;
 
-                                                string odds = "";
-                                                string htodds = "";
+                                                string oddsszaz = "";
+                                                string htoddsszaz = "";
 
 
-                                                driver.Navigate().GoToUrl(Properties.Settings.Default.oddsportal + test);
+                                                driver.Navigate().GoToUrl(Properties.Settings.Default.oddsportal + meccslink);
 
                                                 // A fixed two-second pause lets the page fill the
                                                 // odds table. The table is read once with no
@@ -152,9 +152,9 @@ namespace tippcalc
                                                 // what gets parsed.
                                                 Thread.Sleep(2000);
 
-                                                var textbox2 = driver.FindElementByXPath("//*[@id=\"odds-data-table\"]");
+                                                var table = driver.FindElementByXPath("//*[@id=\"odds-data-table\"]");
 
-                                                String html = textbox2.GetAttribute("innerHTML");
+                                                String html = table.GetAttribute("innerHTML");
 
                                                 // Splitting on "<tr" gives one piece per table row;
                                                 // index 0 holds the text before the first row.
@@ -162,7 +162,7 @@ namespace tippcalc
 
                                                 int v = 0;
 
-                                                string odddds = "";
+                                                string bookmaker = "";
 
 
                                                 // The five scans run in a fixed order of preference,
@@ -171,44 +171,44 @@ namespace tippcalc
                                                 // table, not per row: a later name is used only when
                                                 // no row at all contains an earlier one. Reordering
                                                 // these loops changes whose odds get stored.
-                                                for (int a = 0; a < reszek.Length && odddds == ""; a++)
+                                                for (int a = 0; a < reszek.Length && bookmaker == ""; a++)
                                                 {
                                                     if (reszek[a].IndexOf("Betfair Exchange") != -1)
                                                     {
-                                                        odddds = "Betfair Exchange";
+                                                        bookmaker = "Betfair Exchange";
                                                     }
                                                 }
-                                                for (int a = 0; a < reszek.Length && odddds == ""; a++)
+                                                for (int a = 0; a < reszek.Length && bookmaker == ""; a++)
                                                 {
                                                     if (reszek[a].IndexOf("betfair") != -1 && reszek[a].IndexOf("Betfair Exchange") == -1)
                                                     {
-                                                        odddds = "betfair";
+                                                        bookmaker = "betfair";
                                                     }
                                                 }
-                                                for (int a = 0; a < reszek.Length && odddds == ""; a++)
+                                                for (int a = 0; a < reszek.Length && bookmaker == ""; a++)
                                                 {
                                                     if (reszek[a].IndexOf("Marathonbet") != -1)
                                                     {
-                                                        odddds = "Marathonbet";
+                                                        bookmaker = "Marathonbet";
                                                     }
                                                 }
-                                                for (int a = 0; a < reszek.Length && odddds == ""; a++)
+                                                for (int a = 0; a < reszek.Length && bookmaker == ""; a++)
                                                 {
                                                     if (reszek[a].IndexOf("Pinnacle") != -1)
                                                     {
-                                                        odddds = "Pinnacle";
+                                                        bookmaker = "Pinnacle";
                                                     }
                                                 }
-                                                for (int a = 0; a < reszek.Length && odddds == ""; a++)
+                                                for (int a = 0; a < reszek.Length && bookmaker == ""; a++)
                                                 {
                                                     if (reszek[a].IndexOf("bet365") != -1)
                                                     {
-                                                        odddds = "bet365";
+                                                        bookmaker = "bet365";
                                                     }
                                                 }
                                                 
 
-                                                if (odddds != "")
+                                                if (bookmaker != "")
                                                 {
 
                                                     
@@ -216,7 +216,7 @@ namespace tippcalc
                                                     // setting v to 1 stops the scan after it.
                                                     for (int a = 0; a < reszek.Length && v == 0; a++)
                                                     {
-                                                        if (reszek[a].IndexOf(odddds) != -1)
+                                                        if (reszek[a].IndexOf(bookmaker) != -1)
                                                         {
 
 
@@ -229,7 +229,7 @@ namespace tippcalc
                                                             // cells throws IndexOutOfRangeException, and the
                                                             // per-match catch then leaves the match without an
                                                             // update.
-                                                            if (odddds == "Betfair Exchange")
+                                                            if (bookmaker == "Betfair Exchange")
                                                             {
                                                                 v = 1;
 
@@ -241,7 +241,7 @@ namespace tippcalc
                                                                 string odds2s = reszek2[4];
                                                                 string odds3s = reszek2[5];
 
-                                                                odds = reszek2[6];
+                                                                oddsszaz = reszek2[6];
 
 
                                                                 // IndexOf returns -1 when the cell has no "</div",
@@ -349,16 +349,16 @@ namespace tippcalc
                                                                 // The fourth cell is kept as text, not parsed: the
                                                                 // part before the first "</span", after its last
                                                                 // '>'. Example: `><span>97.1</span>` gives `97.1`.
-                                                                odds = odds.Substring(0, odds.IndexOf("</span"));
+                                                                oddsszaz = oddsszaz.Substring(0, oddsszaz.IndexOf("</span"));
 
 
 
                                                                 si = 0;
-                                                                for (int i = odds.Length - 1; i >= 0 && si == 0; i--)
+                                                                for (int i = oddsszaz.Length - 1; i >= 0 && si == 0; i--)
                                                                 {
-                                                                    if (odds[i] == '>')
+                                                                    if (oddsszaz[i] == '>')
                                                                     {
-                                                                        odds = odds.Substring(i + 1);
+                                                                        oddsszaz = oddsszaz.Substring(i + 1);
                                                                         si = 1;
                                                                     }
                                                                 }
@@ -377,7 +377,7 @@ namespace tippcalc
                                                                 string odds2s = reszek2[3];
                                                                 string odds3s = reszek2[4];
 
-                                                                odds = reszek2[5];
+                                                                oddsszaz = reszek2[5];
 
                                                                 odds1s = odds1s.Substring(0, odds1s.IndexOf("</div"));
                                                                 odds2s = odds2s.Substring(0, odds2s.IndexOf("</div"));
@@ -448,15 +448,15 @@ namespace tippcalc
                                                                 odds3 = Convert.ToDouble(odds3s.Replace(',', '.'), provider);
 
 
-                                                                odds = odds.Substring(0, odds.IndexOf("</span"));
+                                                                oddsszaz = oddsszaz.Substring(0, oddsszaz.IndexOf("</span"));
 
 
                                                                 si = 0;
-                                                                for (int i = odds.Length - 1; i >= 0 && si == 0; i--)
+                                                                for (int i = oddsszaz.Length - 1; i >= 0 && si == 0; i--)
                                                                 {
-                                                                    if (odds[i] == '>')
+                                                                    if (oddsszaz[i] == '>')
                                                                     {
-                                                                        odds = odds.Substring(i + 1);
+                                                                        oddsszaz = oddsszaz.Substring(i + 1);
                                                                         si = 1;
                                                                     }
                                                                 }
@@ -483,21 +483,21 @@ namespace tippcalc
                                                     // Selenium throws NoSuchElementException when no
                                                     // link has this text, and that lands in the
                                                     // catch below.
-                                                    var textbox3 = driver.FindElementByLinkText("1st Half");
+                                                    var firstHalf = driver.FindElementByLinkText("1st Half");
 
-                                                    if (textbox3 != null)
+                                                    if (firstHalf != null)
                                                     {
 
                                                         // Clicking switches the same page to its half-time
                                                         // table. That table is then read again by the same
                                                         // id after a fixed wait.
-                                                        textbox3.Click();
+                                                        firstHalf.Click();
 
                                                         Thread.Sleep(2000);
 
-                                                        var textbox2df = driver.FindElementByXPath("//*[@id=\"odds-data-table\"]");
+                                                        var htTable = driver.FindElementByXPath("//*[@id=\"odds-data-table\"]");
 
-                                                        String html2 = textbox2df.GetAttribute("innerHTML");
+                                                        String html2 = htTable.GetAttribute("innerHTML");
 
                                                         string[] reszek2 = html2.Split(new string[] { "<tr" }, StringSplitOptions.None);
 
@@ -505,43 +505,43 @@ namespace tippcalc
                                                         // same preference order, so it can come from a
                                                         // different name than the full-time one. Only the
                                                         // full-time name is written to the bookmaker column.
-                                                        string odddds2 = "";
+                                                        string htbookmaker = "";
 
 
-                                                        for (int a = 0; a < reszek2.Length && odddds2 == ""; a++)
+                                                        for (int a = 0; a < reszek2.Length && htbookmaker == ""; a++)
                                                         {
                                                             if (reszek2[a].IndexOf("Betfair Exchange") != -1)
                                                             {
-                                                                odddds2 = "Betfair Exchange";
+                                                                htbookmaker = "Betfair Exchange";
                                                             }
                                                         }
-                                                        for (int a = 0; a < reszek2.Length && odddds2 == ""; a++)
+                                                        for (int a = 0; a < reszek2.Length && htbookmaker == ""; a++)
                                                         {
                                                             if (reszek2[a].IndexOf("betfair") != -1 && reszek2[a].IndexOf("Betfair Exchange") == -1)
                                                             {
-                                                                odddds2 = "betfair";
+                                                                htbookmaker = "betfair";
                                                             }
                                                         }
-                                                        for (int a = 0; a < reszek2.Length && odddds2 == ""; a++)
+                                                        for (int a = 0; a < reszek2.Length && htbookmaker == ""; a++)
                                                         {
                                                             if (reszek2[a].IndexOf("Marathonbet") != -1)
                                                             {
-                                                                odddds2 = "Marathonbet";
+                                                                htbookmaker = "Marathonbet";
                                                             }
                                                         }
-                                                        for (int a = 0; a < reszek2.Length && odddds2 == ""; a++)
+                                                        for (int a = 0; a < reszek2.Length && htbookmaker == ""; a++)
                                                         {
                                                             if (reszek2[a].IndexOf("Pinnacle") != -1)
                                                             {
-                                                                odddds2 = "Pinnacle";
+                                                                htbookmaker = "Pinnacle";
                                                             }
                                                         }
 
-                                                        for (int a = 0; a < reszek2.Length && odddds2 == ""; a++)
+                                                        for (int a = 0; a < reszek2.Length && htbookmaker == ""; a++)
                                                         {
                                                             if (reszek2[a].IndexOf("bet365") != -1)
                                                             {
-                                                                odddds2 = "bet365";
+                                                                htbookmaker = "bet365";
                                                             }
                                                         }
 
@@ -551,11 +551,11 @@ namespace tippcalc
 
                                                         for (int a = 0; a < reszek2.Length && v == 0; a++)
                                                         {
-                                                            if (reszek2[a].IndexOf(odddds2) != -1)
+                                                            if (reszek2[a].IndexOf(htbookmaker) != -1)
                                                             {
 
 
-                                                                if (odddds2 == "Betfair Exchange")
+                                                                if (htbookmaker == "Betfair Exchange")
                                                                 {
                                                                     v = 1;
 
@@ -567,7 +567,7 @@ namespace tippcalc
                                                                     string odds2s = reszek3[4];
                                                                     string odds3s = reszek3[5];
 
-                                                                    htodds = reszek3[6];
+                                                                    htoddsszaz = reszek3[6];
 
 
                                                                     odds1s = odds1s.Substring(0, odds1s.IndexOf("</div"));
@@ -656,16 +656,16 @@ namespace tippcalc
                                                                     htodds3 = Convert.ToDouble(odds3s.Replace(',', '.'), provider);
 
 
-                                                                    htodds = htodds.Substring(0, htodds.IndexOf("</span"));
+                                                                    htoddsszaz = htoddsszaz.Substring(0, htoddsszaz.IndexOf("</span"));
 
 
 
                                                                     si = 0;
-                                                                    for (int i = htodds.Length - 1; i >= 0 && si == 0; i--)
+                                                                    for (int i = htoddsszaz.Length - 1; i >= 0 && si == 0; i--)
                                                                     {
-                                                                        if (htodds[i] == '>')
+                                                                        if (htoddsszaz[i] == '>')
                                                                         {
-                                                                            htodds = htodds.Substring(i + 1);
+                                                                            htoddsszaz = htoddsszaz.Substring(i + 1);
                                                                             si = 1;
                                                                         }
                                                                     }
@@ -684,7 +684,7 @@ namespace tippcalc
                                                                     string odds2s = reszek3[3];
                                                                     string odds3s = reszek3[4];
 
-                                                                    htodds = reszek3[5];
+                                                                    htoddsszaz = reszek3[5];
 
                                                                     odds1s = odds1s.Substring(0, odds1s.IndexOf("</div"));
                                                                     odds2s = odds2s.Substring(0, odds2s.IndexOf("</div"));
@@ -752,15 +752,15 @@ namespace tippcalc
                                                                     htodds3 = Convert.ToDouble(odds3s.Replace(',', '.'), provider);
 
 
-                                                                    htodds = htodds.Substring(0, htodds.IndexOf("</span"));
+                                                                    htoddsszaz = htoddsszaz.Substring(0, htoddsszaz.IndexOf("</span"));
 
 
                                                                     si = 0;
-                                                                    for (int i = htodds.Length - 1; i >= 0 && si == 0; i--)
+                                                                    for (int i = htoddsszaz.Length - 1; i >= 0 && si == 0; i--)
                                                                     {
-                                                                        if (htodds[i] == '>')
+                                                                        if (htoddsszaz[i] == '>')
                                                                         {
-                                                                            htodds = htodds.Substring(i + 1);
+                                                                            htoddsszaz = htoddsszaz.Substring(i + 1);
                                                                             si = 1;
                                                                         }
                                                                     }
@@ -778,7 +778,7 @@ namespace tippcalc
                                                 catch
                                                 {
                                                     htodds1 = htodds2 = htodds3 = null;
-                                                    htodds = "";
+                                                    htoddsszaz = "";
                                                 }
 
 
@@ -787,9 +787,9 @@ namespace tippcalc
                                                 // may still be null or empty at this point.
                                                 if (odds1 != null && odds2 != null && odds3 != null)
                                                 {
-                                                    sa = "UPDATE eredmenyek2 SET  bookmaker = '" + odddds + "', odds1=@odds1,odds2=@odds2,odds3=@odds3, oddsszaz1=@oddsszaz1,htodds1=@htodds1,htodds2=@htodds2,htodds3=@htodds3,oddsszaz2=@oddsszaz2 WHERE meccslink = @meccslink";
+                                                    sql = "UPDATE eredmenyek2 SET  bookmaker = '" + bookmaker + "', odds1=@odds1,odds2=@odds2,odds3=@odds3, oddsszaz1=@oddsszaz1,htodds1=@htodds1,htodds2=@htodds2,htodds3=@htodds3,oddsszaz2=@oddsszaz2 WHERE meccslink = @meccslink";
 
-                                                    using (var command = new MySqlCommand(sa, conntab2))
+                                                    using (var command = new MySqlCommand(sql, conntab2))
                                                     {
                                                         command.Parameters.AddWithValue("@odds1", odds1);
                                                         command.Parameters.AddWithValue("@odds2", odds2);
@@ -797,12 +797,12 @@ namespace tippcalc
                                                         command.Parameters.AddWithValue("@htodds1", htodds1);
                                                         command.Parameters.AddWithValue("@htodds2", htodds2);
                                                         command.Parameters.AddWithValue("@htodds3", htodds3);
-                                                        command.Parameters.AddWithValue("@oddsszaz1", odds);
-                                                        command.Parameters.AddWithValue("@oddsszaz2", htodds);
+                                                        command.Parameters.AddWithValue("@oddsszaz1", oddsszaz);
+                                                        command.Parameters.AddWithValue("@oddsszaz2", htoddsszaz);
                                                         // The update matches on meccslink alone, so every
                                                         // eredmenyek2 row with this link gets the same
                                                         // values.
-                                                        command.Parameters.AddWithValue("@meccslink", test);
+                                                        command.Parameters.AddWithValue("@meccslink", meccslink);
 
 
                                                         command.ExecuteNonQuery();
@@ -816,14 +816,14 @@ namespace tippcalc
                                                     // odds and clears the bookmaker, so the selection
                                                     // query no longer returns the match. Half-time
                                                     // columns are left untouched.
-                                                    sa = "UPDATE eredmenyek2 SET bookmaker=null, odds1=@odds1,odds2=@odds2,odds3=@odds3 WHERE meccslink = @meccslink";
+                                                    sql = "UPDATE eredmenyek2 SET bookmaker=null, odds1=@odds1,odds2=@odds2,odds3=@odds3 WHERE meccslink = @meccslink";
 
-                                                    using (var command = new MySqlCommand(sa, conntab2))
+                                                    using (var command = new MySqlCommand(sql, conntab2))
                                                     {
                                                         command.Parameters.AddWithValue("@odds1", -1);
                                                         command.Parameters.AddWithValue("@odds2", -1);
                                                         command.Parameters.AddWithValue("@odds3", -1);
-                                                        command.Parameters.AddWithValue("@meccslink", test);
+                                                        command.Parameters.AddWithValue("@meccslink", meccslink);
 
                                                         command.ExecuteNonQuery();
                                                     }
@@ -857,7 +857,7 @@ namespace tippcalc
                     catch (Exception ex)
                     {
                           
-                        add = 1;
+                        retry = 1;
                         // The retry is the call below, with this form as sender; its own failure
                         // is shown instead of retried.
                         if (sender == this) MessageBox.Show(ex.Message);
@@ -870,7 +870,7 @@ namespace tippcalc
             // runs again from the start, once. This call sits after the using blocks, so the old
             // browser and both connections are already disposed before the retry opens new ones.
             // Matches already written are not picked again because their odds1 is no longer NULL.
-            if (add == 1 && sender != this)
+            if (retry == 1 && sender != this)
             {
                 button6_Click(this, null);
             }
