@@ -48,7 +48,7 @@ namespace tippcalc
 
                         string team1 = "";
                         string team2 = "";
-                        int team1id = -1;
+                        int blinkekid = -1;
                         double? odds10 = null;
                         double? odds20 = null;
                         double? odds30 = null;
@@ -67,7 +67,7 @@ namespace tippcalc
                                     sorok.Read();
                                     team1 = sorok["team1"].ToString();
                                     team2 = sorok["team2"].ToString();
-                                    team1id = Convert.ToInt32(sorok["blinkek_id"]);
+                                    blinkekid = Convert.ToInt32(sorok["blinkek_id"]);
                                     meccsid = Convert.ToInt32(sorok["eredmenyid"]);
                                     // maxdate is the match's own date. Every history query uses
                                     // datum < maxdate, so this match and anything after it never
@@ -134,14 +134,14 @@ namespace tippcalc
 
 
                         int utolsobaj1 = 0;
-                        int utolsobaj2 = 0;
+                        int darab = 0;
                         // These are team1's last 25 home matches in the same competition
                         // (blinkek_id), important ones only, within the same 11-year window.
                         query = "SELECT * FROM eredmenyek2  WHERE datum < @maxdate AND blinkek_id = @blinkek_id" +
                             " AND datum > ADDDATE(@maxdate, INTERVAL -11 YEAR) AND vege1 is not null and vege2 is not null AND eredmenyek2.fontos = 1 AND team1=@team1  ORDER BY datum DESC LIMIT 25 ";
                         using (var csapatcommand = new MySqlCommand(query, conn)) // most már csak a nagy táblából
                         {
-                            csapatcommand.Parameters.AddWithValue("@blinkek_id", team1id.ToString());
+                            csapatcommand.Parameters.AddWithValue("@blinkek_id", blinkekid.ToString());
                             csapatcommand.Parameters.AddWithValue("@team1", team1);
                             csapatcommand.Parameters.AddWithValue("@team2", team2);
                             csapatcommand.Parameters.AddWithValue("@maxdate", maxdate);
@@ -172,26 +172,26 @@ namespace tippcalc
                                     temp.felido2 = Convert.ToInt32(csapatsor["felido2"]);
                                     temp.tipus = 2;
                                     meccsek.Add(temp);
-                                    utolsobaj2++;
+                                    darab++;
                                 }
                             }
                         }
 
-                        // utolsobaj2 counts the rows read. Fewer than 25 means the window could
+                        // darab counts the rows read. Fewer than 25 means the window could
                         // not be filled, and that also counts as thin history.
-                        if (utolsobaj2 < 25) ablakhiba = 1;
+                        if (darab < 25) ablakhiba = 1;
 
 
 
                         utolsobaj1 = 0;
-                        utolsobaj2 = 0;
+                        darab = 0;
                         // These are team2's last 25 away matches in the same competition, under
                         // the same filters as the home query.
                         query = "SELECT * FROM eredmenyek2 WHERE datum < @maxdate AND blinkek_id = @blinkek_id" +
                             " AND datum > ADDDATE(@maxdate, INTERVAL -11 YEAR) AND vege1 is not null and vege2 is not null AND eredmenyek2.fontos = 1 AND team2=@team2  ORDER BY datum DESC LIMIT 25 ";
                         using (var csapatcommand2 = new MySqlCommand(query, conn)) // most már csak a nagy táblából
                         {
-                            csapatcommand2.Parameters.AddWithValue("@blinkek_id", team1id.ToString());
+                            csapatcommand2.Parameters.AddWithValue("@blinkek_id", blinkekid.ToString());
                             csapatcommand2.Parameters.AddWithValue("@team1", team1);
                             csapatcommand2.Parameters.AddWithValue("@team2", team2);
                             csapatcommand2.Parameters.AddWithValue("@maxdate", maxdate);
@@ -219,12 +219,12 @@ namespace tippcalc
                                     temp.felido2 = Convert.ToInt32(csapatsor2["felido2"]);
                                     temp.tipus = 3;
                                     meccsek.Add(temp);
-                                    utolsobaj2++;
+                                    darab++;
                                 }
                             }
                         }
 
-                        if (utolsobaj2 < 25) ablakhiba = 1;
+                        if (darab < 25) ablakhiba = 1;
 
                         // hazai bajnoki meccsek
                         double hgol1 = 0;
@@ -983,37 +983,37 @@ namespace tippcalc
                                         command.Parameters.AddWithValue("@datum", maxdate);
                                         command.Parameters.AddWithValue("@tipus", varts);
                                         command.Parameters.AddWithValue("@odds", odds[j]);
-                                        double? oddback = null;
+                                        double? calcodds2 = null;
                                         // calcodds2 gets the combined fair price atlagoltv.
                                         // calcodds gets the league-only price osszesitvalod.
-                                        if (atlagoltv[j] != 0) oddback = atlagoltv[j];
+                                        if (atlagoltv[j] != 0) calcodds2 = atlagoltv[j];
 
-                                        double? oddlay = null;
-                                        if (osszesitvalod[j] != 0) oddlay = osszesitvalod[j];
+                                        double? calcodds = null;
+                                        if (osszesitvalod[j] != 0) calcodds = osszesitvalod[j];
 
                                         // NaN and infinite prices are written as NULL, so the
                                         // columns hold only finite numbers.
-                                        if (Double.IsNaN((double)oddback) || oddback == null || Double.IsInfinity((double)oddback)) command.Parameters.AddWithValue("@calcodds2", DBNull.Value);
-                                        else command.Parameters.AddWithValue("@calcodds2", (double)oddback);
-                                        if (Double.IsNaN((double)oddlay) || oddlay == null || Double.IsInfinity((double)oddlay)) command.Parameters.AddWithValue("@calcodds", DBNull.Value);
-                                        else command.Parameters.AddWithValue("@calcodds", (double)oddlay);
+                                        if (Double.IsNaN((double)calcodds2) || calcodds2 == null || Double.IsInfinity((double)calcodds2)) command.Parameters.AddWithValue("@calcodds2", DBNull.Value);
+                                        else command.Parameters.AddWithValue("@calcodds2", (double)calcodds2);
+                                        if (Double.IsNaN((double)calcodds) || calcodds == null || Double.IsInfinity((double)calcodds)) command.Parameters.AddWithValue("@calcodds", DBNull.Value);
+                                        else command.Parameters.AddWithValue("@calcodds", (double)calcodds);
                                         // With thin history both suggestions are blanked, whatever
                                         // the logic above decided.
-                                        String izé = javaslat[j];
-                                        if (ablakhiba == 1) izé = "";
+                                        String javaslatjel = javaslat[j];
+                                        if (ablakhiba == 1) javaslatjel = "";
                                         // Both suggestion columns get single letters. javaslat
                                         // already uses "B"/"L", while isthelay uses "Back"/"Lay"
                                         // and is shortened here.
-                                        if (izé == "Lay" || izé == "L") izé = "L";
-                                        else if (izé == "Back" || izé == "B") izé = "B";
-                                        String vizé = isthelay[j];
-                                        if (ablakhiba == 1) vizé = "";
-                                        if (vizé == "Lay" || vizé == "L") vizé = "L";
-                                        else if (vizé == "Back" || vizé == "B") vizé = "B";
+                                        if (javaslatjel == "Lay" || javaslatjel == "L") javaslatjel = "L";
+                                        else if (javaslatjel == "Back" || javaslatjel == "B") javaslatjel = "B";
+                                        String javaslat2jel = isthelay[j];
+                                        if (ablakhiba == 1) javaslat2jel = "";
+                                        if (javaslat2jel == "Lay" || javaslat2jel == "L") javaslat2jel = "L";
+                                        else if (javaslat2jel == "Back" || javaslat2jel == "B") javaslat2jel = "B";
                                         // The isthelay verdict goes to the javaslat2 column
                                         // through the @javlat parameter.
-                                        command.Parameters.AddWithValue("@javaslat", izé);
-                                        command.Parameters.AddWithValue("@javlat", vizé);
+                                        command.Parameters.AddWithValue("@javaslat", javaslatjel);
+                                        command.Parameters.AddWithValue("@javlat", javaslat2jel);
                                         command.ExecuteNonQuery();
                                     }
                                 }
@@ -1037,7 +1037,7 @@ namespace tippcalc
         private void button2_Click(object sender, EventArgs e)
         {
             string query = "";
-            int good = 0;
+            int hianyos = 0;
             try
             {
                 using (var conn = new MySqlConnection(myConnectionString))
@@ -1062,7 +1062,7 @@ namespace tippcalc
 
                         string team1 = "";
                         string team2 = "";
-                        int team1id = -1;
+                        int blinkekid = -1;
                         double? odds10 = null;
                         double? odds20 = null;
                         double? odds30 = null;
@@ -1082,7 +1082,7 @@ namespace tippcalc
                                     sorok.Read();
                                     team1 = sorok["team1"].ToString();
                                     team2 = sorok["team2"].ToString();
-                                    team1id = Convert.ToInt32(sorok["blinkek_id"]);
+                                    blinkekid = Convert.ToInt32(sorok["blinkek_id"]);
                                     meccsid = Convert.ToInt32(sorok["eredmenyid"]);
                                     tippid = Convert.ToInt32(sorok["tippmentesid"]);
                                     maxdate = Convert.ToDateTime(sorok["datum"]);
@@ -1142,12 +1142,12 @@ namespace tippcalc
 
 
                         int utolsobaj1 = 0;
-                        int utolsobaj2 = 0;
+                        int darab = 0;
                         query = "SELECT * FROM eredmenyek2  WHERE datum < @maxdate AND blinkek_id = @blinkek_id" +
                             " AND datum > ADDDATE(@maxdate, INTERVAL -11 YEAR) AND vege1 is not null and vege2 is not null AND eredmenyek2.fontos = 1 AND team1=@team1  ORDER BY datum DESC LIMIT 25 ";
                         using (var csapatcommand = new MySqlCommand(query, conn)) // most már csak a nagy táblából
                         {
-                            csapatcommand.Parameters.AddWithValue("@blinkek_id", team1id.ToString());
+                            csapatcommand.Parameters.AddWithValue("@blinkek_id", blinkekid.ToString());
                             csapatcommand.Parameters.AddWithValue("@team1", team1);
                             csapatcommand.Parameters.AddWithValue("@team2", team2);
                             csapatcommand.Parameters.AddWithValue("@maxdate", maxdate);
@@ -1177,23 +1177,23 @@ namespace tippcalc
                                     temp.felido2 = Convert.ToInt32(csapatsor["felido2"]);
                                     temp.tipus = 2;
                                     meccsek.Add(temp);
-                                    utolsobaj2++;
+                                    darab++;
                                 }
                             }
                         }
 
                         // Fewer than 25 home rows in the window flag the match.
-                        if (utolsobaj2 < 25) ablakhiba = 1;
+                        if (darab < 25) ablakhiba = 1;
 
 
 
                         utolsobaj1 = 0;
-                        utolsobaj2 = 0;
+                        darab = 0;
                         query = "SELECT * FROM eredmenyek2 WHERE datum < @maxdate AND blinkek_id = @blinkek_id" +
                             " AND datum > ADDDATE(@maxdate, INTERVAL -11 YEAR) AND vege1 is not null and vege2 is not null AND eredmenyek2.fontos = 1 AND team2=@team2  ORDER BY datum DESC LIMIT 25 ";
                         using (var csapatcommand2 = new MySqlCommand(query, conn)) // most már csak a nagy táblából
                         {
-                            csapatcommand2.Parameters.AddWithValue("@blinkek_id", team1id.ToString());
+                            csapatcommand2.Parameters.AddWithValue("@blinkek_id", blinkekid.ToString());
                             csapatcommand2.Parameters.AddWithValue("@team1", team1);
                             csapatcommand2.Parameters.AddWithValue("@team2", team2);
                             csapatcommand2.Parameters.AddWithValue("@maxdate", maxdate);
@@ -1221,13 +1221,13 @@ namespace tippcalc
                                     temp.felido2 = Convert.ToInt32(csapatsor2["felido2"]);
                                     temp.tipus = 3;
                                     meccsek.Add(temp);
-                                    utolsobaj2++;
+                                    darab++;
                                 }
                             }
                         }
 
                         // Fewer than 25 away rows in the window flag the match.
-                        if (utolsobaj2 < 25) ablakhiba = 1;
+                        if (darab < 25) ablakhiba = 1;
 
                         // Thin history clears zold and both suggestions. Otherwise only kesz is
                         // set, and the stored prices stay as they are.
@@ -1237,8 +1237,8 @@ namespace tippcalc
                             // outcome rows change together even though only one tippmentesid was
                             // read.
                             query = "UPDATE tippmentes3 SET zold = 0, kesz = 1 , javaslat = '', javaslat2 = '' WHERE eredmeny_id = @eredmeny_id ";
-                            // good counts the matches downgraded to thin history in this run.
-                            good++;
+                            // hianyos counts the matches downgraded to thin history in this run.
+                            hianyos++;
                             using (var command = new MySqlCommand(query, conn))
                             {
                                 command.Parameters.AddWithValue("@eredmeny_id", meccsid.ToString());
@@ -1263,7 +1263,7 @@ namespace tippcalc
             {
                 MessageBox.Show(f.Message);
             }
-            MessageBox.Show(good.ToString());
+            MessageBox.Show(hianyos.ToString());
         }
 
         /// <summary>
