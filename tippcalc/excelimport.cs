@@ -46,7 +46,7 @@ namespace tippcalc
                         excelApp.DisplayAlerts = false;
                         object miss = System.Reflection.Missing.Value;
                         Microsoft.Office.Interop.Excel.Workbook excelWorkbook = excelApp.Workbooks.Open(path[i], Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, miss, miss);
-                        int ok = 1;
+                        int sikeres = 1;
                         string hiba = "";
                         try
                         {
@@ -54,32 +54,32 @@ namespace tippcalc
                             // hold the two team names as they appear in the betfair column of
                             // csapatnevek2.
                             Microsoft.Office.Interop.Excel.Worksheet excelWorksheet = excelWorkbook.Worksheets[2];
-                            String rendezo = (excelWorksheet.Cells[1, "A"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
-                            String rendezo2 = (excelWorksheet.Cells[2, "A"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
+                            String csapat1 = (excelWorksheet.Cells[1, "A"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
+                            String csapat2 = (excelWorksheet.Cells[2, "A"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
                             // Maps the sheet's team name to the oddsportal name, which is the one
                             // stored with the odds.
                             string sql = "SELECT oddsportal FROM csapatnevek2 WHERE  betfair = @betfair LIMIT 1";
                             using (var cmd = new MySqlCommand(sql, con))
                             {
-                                cmd.Parameters.AddWithValue("@betfair", rendezo);
+                                cmd.Parameters.AddWithValue("@betfair", csapat1);
                                 try
                                 {
                                     // ExecuteScalar returns null when the name is not in
                                     // csapatnevek2, and ToString on null throws, so an unknown
                                     // name ends up as "".
-                                    rendezo = cmd.ExecuteScalar().ToString();
+                                    csapat1 = cmd.ExecuteScalar().ToString();
                                 }
-                                catch { rendezo = ""; }
+                                catch { csapat1 = ""; }
                             }
                             sql = "SELECT oddsportal FROM csapatnevek2 WHERE betfair = @betfair LIMIT 1";
                             using (var cmd = new MySqlCommand(sql, con))
                             {
-                                cmd.Parameters.AddWithValue("@betfair", rendezo2);
+                                cmd.Parameters.AddWithValue("@betfair", csapat2);
                                 try
                                 {
-                                    rendezo2 = cmd.ExecuteScalar().ToString();
+                                    csapat2 = cmd.ExecuteScalar().ToString();
                                 }
-                                catch { rendezo2 = ""; }
+                                catch { csapat2 = ""; }
                             }
                             // The date is the first space-separated part of the file name, with
                             // one trailing dot removed. For example, a name beginning "yyyy.MM.dd.
@@ -89,16 +89,16 @@ namespace tippcalc
                             if (datumtemp.Substring(datumtemp.Length - 1) == ".")
                                 datumtemp = datumtemp.Substring(0, datumtemp.Length - 1);
                             DateTime datum = DateTime.ParseExact(datumtemp, "yyyy.MM.dd", CultureInfo.InvariantCulture); ;
-                            if (rendezo == "")
+                            if (csapat1 == "")
                             {
-                                ok = 0;
+                                sikeres = 0;
                                 // The cell is read again because the lookup has already
-                                // overwritten rendezo.
+                                // overwritten csapat1.
                                 hiba = "Hibás csapanév: " + (excelWorksheet.Cells[1, "A"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
                             }
-                            else if (rendezo2 == "")
+                            else if (csapat2 == "")
                             {
-                                ok = 0;
+                                sikeres = 0;
                                 hiba = "Hibás csapanév: " + (excelWorksheet.Cells[2, "A"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
                             }
                             else
@@ -149,10 +149,10 @@ namespace tippcalc
                                         case 71: sor_tipus = "FT33"; break; //Correct Score 3 - 3
                                     }
                                     string oddsjo = "";
-                                    string al4 = "";
-                                    string odds = "";
-                                    string tipus = "";
-                                    string csapat = "";
+                                    string javaslatszoveg = "";
+                                    string javaslat2szoveg = "";
+                                    string calcodds2szoveg = "";
+                                    string calcoddsszoveg = "";
 
                                     // Any failure in a row skips only that row, and the file is
                                     // still reported as successful. This includes odds text that
@@ -165,19 +165,19 @@ namespace tippcalc
                                         }
                                         if ((excelWorksheet.Cells[j, "Q"] as Microsoft.Office.Interop.Excel.Range).Value != null)
                                         {
-                                            al4 = (excelWorksheet.Cells[j, "Q"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
+                                            javaslatszoveg = (excelWorksheet.Cells[j, "Q"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
                                         }
                                         if ((excelWorksheet.Cells[j, "S"] as Microsoft.Office.Interop.Excel.Range).Value != null)
                                         {
-                                            odds = (excelWorksheet.Cells[j, "S"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
+                                            javaslat2szoveg = (excelWorksheet.Cells[j, "S"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
                                         }
                                         if ((excelWorksheet.Cells[j, "O"] as Microsoft.Office.Interop.Excel.Range).Value != null)
                                         {
-                                            tipus = (excelWorksheet.Cells[j, "O"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
+                                            calcodds2szoveg = (excelWorksheet.Cells[j, "O"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
                                         }
                                         if ((excelWorksheet.Cells[j, "H"] as Microsoft.Office.Interop.Excel.Range).Value != null)
                                         {
-                                            csapat = (excelWorksheet.Cells[j, "H"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
+                                            calcoddsszoveg = (excelWorksheet.Cells[j, "H"] as Microsoft.Office.Interop.Excel.Range).Value.ToString();
                                         }
                                         // Column P holds the odds, which must be present and above
                                         // zero. Q and S hold the two Back/Lay suggestions, H
@@ -188,26 +188,26 @@ namespace tippcalc
                                             string javaslat2 = "";
                                             // Any text other than "Lay"/"L" or "Back"/"B" leaves
                                             // the suggestion empty.
-                                            if (al4 == "Lay" || al4 == "L")
+                                            if (javaslatszoveg == "Lay" || javaslatszoveg == "L")
                                                 javaslat = "L";
-                                            else if (al4 == "Back" || al4 == "B")
+                                            else if (javaslatszoveg == "Back" || javaslatszoveg == "B")
                                                 javaslat = "B";
 
-                                            if (odds == "Lay" || odds == "L")
+                                            if (javaslat2szoveg == "Lay" || javaslat2szoveg == "L")
                                                 javaslat2 = "L";
-                                            else if (odds == "Back" || odds == "B")
+                                            else if (javaslat2szoveg == "Back" || javaslat2szoveg == "B")
                                                 javaslat2 = "B";
 
                                             // Odds text that does not parse throws here, and the
                                             // row-level catch then skips the row.
                                             double odd = Convert.ToDouble(oddsjo);
-                                            double odd2 = 0;
+                                            double calcodds2 = 0;
                                             // A missing or non-numeric calculated odds value is
                                             // stored as 0 instead of skipping the row.
-                                            try { odd2 = Convert.ToDouble(tipus); }
+                                            try { calcodds2 = Convert.ToDouble(calcodds2szoveg); }
                                             catch { }
-                                            double odd3 = 0;
-                                            try { odd3 = Convert.ToDouble(csapat); }
+                                            double calcodds = 0;
+                                            try { calcodds = Convert.ToDouble(calcoddsszoveg); }
                                             catch { }
                                             if (odd > 0 && sor_tipus != "")
                                             {
@@ -223,8 +223,8 @@ namespace tippcalc
                                                         sql = "SELECT tippmentesid FROM tippmentes WHERE team1 = @team1 AND team2 = @team2 AND datum = @datum AND tipus = @tipus";
                                                         using (var cmd = new MySqlCommand(sql, con))
                                                         {
-                                                            cmd.Parameters.AddWithValue("@team1", rendezo);
-                                                            cmd.Parameters.AddWithValue("@team2", rendezo2);
+                                                            cmd.Parameters.AddWithValue("@team1", csapat1);
+                                                            cmd.Parameters.AddWithValue("@team2", csapat2);
                                                             cmd.Parameters.AddWithValue("@datum", datum);
                                                             cmd.Parameters.AddWithValue("@tipus", sor_tipus);
                                                             using (MySqlDataReader rdr = cmd.ExecuteReader())
@@ -244,13 +244,13 @@ namespace tippcalc
                                                             "VALUES (@team1, @team2, @datum, @tipus, @odds, @calcodds, @calcodds2, @javaslat, @javlat)";
                                                         using (var cmd = new MySqlCommand(sql, con))
                                                         {
-                                                            cmd.Parameters.AddWithValue("@team1", rendezo);
-                                                            cmd.Parameters.AddWithValue("@team2", rendezo2);
+                                                            cmd.Parameters.AddWithValue("@team1", csapat1);
+                                                            cmd.Parameters.AddWithValue("@team2", csapat2);
                                                             cmd.Parameters.AddWithValue("@datum", datum);
                                                             cmd.Parameters.AddWithValue("@tipus", sor_tipus);
                                                             cmd.Parameters.AddWithValue("@odds", odd);
-                                                            cmd.Parameters.AddWithValue("@calcodds", odd3);
-                                                            cmd.Parameters.AddWithValue("@calcodds2", odd2);
+                                                            cmd.Parameters.AddWithValue("@calcodds", calcodds);
+                                                            cmd.Parameters.AddWithValue("@calcodds2", calcodds2);
                                                             cmd.Parameters.AddWithValue("@javaslat", javaslat);
                                                             cmd.Parameters.AddWithValue("@javlat", javaslat2);
                                                             cmd.ExecuteNonQuery();
@@ -263,13 +263,13 @@ namespace tippcalc
                                                         sql = "UPDATE tippmentes SET auto=0, calcodds=@calcodds, calcodds2=@calcodds2, odds = @odds, javaslat = @javaslat, javaslat2 = @javlat WHERE team1 = @team1 AND team2 = @team2 AND datum = @datum and tipus = @tipus";
                                                         using (var cmd = new MySqlCommand(sql, con))
                                                         {
-                                                            cmd.Parameters.AddWithValue("@team1", rendezo);
-                                                            cmd.Parameters.AddWithValue("@team2", rendezo2);
+                                                            cmd.Parameters.AddWithValue("@team1", csapat1);
+                                                            cmd.Parameters.AddWithValue("@team2", csapat2);
                                                             cmd.Parameters.AddWithValue("@datum", datum);
                                                             cmd.Parameters.AddWithValue("@tipus", sor_tipus);
                                                             cmd.Parameters.AddWithValue("@odds", odd);
-                                                            cmd.Parameters.AddWithValue("@calcodds2", odd2);
-                                                            cmd.Parameters.AddWithValue("@calcodds", odd3);
+                                                            cmd.Parameters.AddWithValue("@calcodds2", calcodds2);
+                                                            cmd.Parameters.AddWithValue("@calcodds", calcodds);
                                                             cmd.Parameters.AddWithValue("@javaslat", javaslat);
                                                             cmd.Parameters.AddWithValue("@javlat", javaslat2);
                                                             cmd.ExecuteNonQuery();
@@ -289,12 +289,12 @@ namespace tippcalc
                             // Both the message and the stack trace end up in the grid's Hiba
                             // column.
                             hiba = e.Message + e.StackTrace;
-                            ok = 0;
+                            sikeres = 0;
                         }
                         // Passing 0 means SaveChanges is false, so the spreadsheet on disk is
                         // never modified.
                         excelWorkbook.Close(0, Type.Missing, Type.Missing);
-                        if (ok == 1)
+                        if (sikeres == 1)
                         {
                             // jo and nemjo are the images shown in the last grid column for
                             // success and failure.
@@ -321,9 +321,8 @@ namespace tippcalc
                 }
             }
 
-            // This ok is the Button field. The int ok declared inside the loop shadows it only
-            // within the try. Showing the button after the last file is the only way to close the
-            // dialog, since it has no border or control box.
+            // Showing the button after the last file is the only way to close the dialog, since it
+            // has no border or control box.
             ok.Visible = true;
 
         }
