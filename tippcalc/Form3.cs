@@ -201,15 +201,15 @@ namespace tippcalc {
                     try {
                         double htf1 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ht1"].Value);
                         double htf2 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ht2"].Value);
-                        double fll1 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft1"].Value);
-                        double fll2 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft2"].Value);
+                        double ftf1 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft1"].Value);
+                        double ftf2 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft2"].Value);
                         // Counted only when team1 leads at half time and the final margin is
                         // larger. That means team1 also won the second half. Example: 1-0 at half
                         // time and 3-1 at full time counts. 1-0 and 2-1 does not, because the
                         // second half was drawn. This needs both scores to be readable; the block
                         // rereads them for that reason.
-                        if (htf1 > htf2 && fll1 > fll2 && fll1 - fll2 > htf1 - htf2) Eah19 += 1;
-                        if (htf1 < htf2 && fll1 < fll2 && fll2 - fll1 > htf2 - htf1) Eah20 += 1;
+                        if (htf1 > htf2 && ftf1 > ftf2 && ftf1 - ftf2 > htf1 - htf2) Eah19 += 1;
+                        if (htf1 < htf2 && ftf1 < ftf2 && ftf2 - ftf1 > htf2 - htf1) Eah20 += 1;
                     }
                     catch { }
 
@@ -282,10 +282,10 @@ namespace tippcalc {
                     try {
                         double htf1 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ht1"].Value);
                         double htf2 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ht2"].Value);
-                        double fll1 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft1"].Value);
-                        double fll2 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft2"].Value);
-                        if (htf1 > htf2 && fll1 > fll2 && fll1 - fll2 > htf1 - htf2) Hf46 += 1;
-                        if (htf1 < htf2 && fll1 < fll2 && fll2 - fll1 > htf2 - htf1) Hf47 += 1;
+                        double ftf1 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft1"].Value);
+                        double ftf2 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft2"].Value);
+                        if (htf1 > htf2 && ftf1 > ftf2 && ftf1 - ftf2 > htf1 - htf2) Hf46 += 1;
+                        if (htf1 < htf2 && ftf1 < ftf2 && ftf2 - ftf1 > htf2 - htf1) Hf47 += 1;
                     }
                     catch { }
                 }
@@ -358,10 +358,10 @@ namespace tippcalc {
                     try {
                         double htf1 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ht1"].Value);
                         double htf2 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ht2"].Value);
-                        double fll1 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft1"].Value);
-                        double fll2 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft2"].Value);
-                        if (htf1 > htf2 && fll1 > fll2 && fll1 - fll2 > htf1 - htf2) Af46 += 1;
-                        if (htf1 < htf2 && fll1 < fll2 && fll2 - fll1 > htf2 - htf1) Af47 += 1;
+                        double ftf1 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft1"].Value);
+                        double ftf2 = Convert.ToDouble(f.dataGridView2.Rows[i].Cells["ft2"].Value);
+                        if (htf1 > htf2 && ftf1 > ftf2 && ftf1 - ftf2 > htf1 - htf2) Af46 += 1;
+                        if (htf1 < htf2 && ftf1 < ftf2 && ftf2 - ftf1 > htf2 - htf1) Af47 += 1;
                     }
                     catch { }
                 }
@@ -652,11 +652,11 @@ namespace tippcalc {
             if (DBFTHFp[38] == 1) DBFTHFp[38] = 1.01;
             #endregion
             // Live back prices, indexed by the same slots as the statistics arrays, so slot i of
-            // TESZTnyelvek1 is the price of the selection whose probability is in slot i. A slot
+            // backodds is the price of the selection whose probability is in slot i. A slot
             // with no ACTIVE runner, no back offer or a failed request stays 0. Most rules below
             // treat 0 as "not quoted".
-            double[] TESZTnyelvek1;
-            TESZTnyelvek1 = new double[100];
+            double[] backodds;
+            backodds = new double[100];
 
             // Any failure in login, certificate, network or JSON lands in the catch, which shows
             // it. The grid is then built with every price at 0, so almost no flags appear.
@@ -839,7 +839,7 @@ namespace tippcalc {
                                                     try {
                                                         // The inner try keeps a runner with no back offers
                                                         // from stopping the sibling runners of this market.
-                                                        TESZTnyelvek1[6] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                        backodds[6] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                     }
                                                     catch { }
                                                 }
@@ -854,7 +854,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[7] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                        backodds[7] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                     }
                                                     catch { }
                                                 }
@@ -869,7 +869,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[8] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                        backodds[8] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                     }
                                                     catch { }
                                                 }
@@ -891,7 +891,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[40] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                        backodds[40] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                     }
                                                     catch { }
                                                 }
@@ -906,7 +906,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[41] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                        backodds[41] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                     }
                                                     catch { }
                                                 }
@@ -926,7 +926,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[15] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                        backodds[15] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                     }
                                                     catch { }
                                                 }
@@ -941,7 +941,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[16] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                        backodds[16] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                     }
                                                     catch { }
                                                 }
@@ -956,7 +956,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[17] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                        backodds[17] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                     }
                                                     catch { }
                                                 }
@@ -976,7 +976,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[11] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                        backodds[11] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                     }
                                                     catch { }
                                                 }
@@ -991,7 +991,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[12] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                        backodds[12] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                     }
                                                     catch { }
                                                 }
@@ -1010,7 +1010,7 @@ namespace tippcalc {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[responseobj2.result[o].MarketName.ToLower() == Team1.ToLower() + " win both halves" ? 24 : 25] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[responseobj2.result[o].MarketName.ToLower() == Team1.ToLower() + " win both halves" ? 24 : 25] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1029,7 +1029,7 @@ namespace tippcalc {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     // There is no inner try here. If "Yes" has no back
                                                     // offers, the exception also leaves "No" unpriced.
-                                                    TESZTnyelvek1[28] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[28] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1040,7 +1040,7 @@ namespace tippcalc {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[29] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[29] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1057,7 +1057,7 @@ namespace tippcalc {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[33] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[33] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1073,7 +1073,7 @@ namespace tippcalc {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[34] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[34] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1089,7 +1089,7 @@ namespace tippcalc {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[35] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[35] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1105,7 +1105,7 @@ namespace tippcalc {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[36] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[36] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1121,7 +1121,7 @@ namespace tippcalc {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[37] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[37] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1137,7 +1137,7 @@ namespace tippcalc {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[38] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[38] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1154,7 +1154,7 @@ namespace tippcalc {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[40] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[40] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1166,7 +1166,7 @@ namespace tippcalc {
                                         if (responseobj3.result[j].MarketId == responseobj2.result[o].MarketId) {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
-                                                    TESZTnyelvek1[41] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
+                                                    backodds[41] = Convert.ToDouble(responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price);
                                                 }
                                             }
                                         }
@@ -1187,7 +1187,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[56] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[56] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1201,7 +1201,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[57] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[57] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1215,7 +1215,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[58] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[58] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1229,7 +1229,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[59] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[59] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1243,7 +1243,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[60] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[60] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1257,7 +1257,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[61] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[61] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1271,7 +1271,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[62] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[62] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1285,7 +1285,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[63] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[63] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1299,7 +1299,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[64] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[64] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1313,7 +1313,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[65] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[65] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1327,7 +1327,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[66] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[66] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1341,7 +1341,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[67] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[67] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1355,7 +1355,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[68] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[68] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1369,7 +1369,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[69] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[69] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1383,7 +1383,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[70] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[70] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1397,7 +1397,7 @@ namespace tippcalc {
                                             for (int l = 0; l < responseobj3.result[j].Runners.Count; l++) {
                                                 if (responseobj3.result[j].Runners[l].SelectionId == responseobj2.result[o].Runners[k].SelectionId && responseobj3.result[j].Runners[l].Status.ToString() == "ACTIVE") {
                                                     try {
-                                                        TESZTnyelvek1[71] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
+                                                        backodds[71] = responseobj3.result[j].Runners[l].ExchangePrices.AvailableToBack[0].Price;
                                                     }
                                                     catch { }
                                                 }
@@ -1438,22 +1438,22 @@ namespace tippcalc {
             // because 0.84 > 0.8. "L" needs a quoted price under fair, a blend below 25%, and the
             // home/away estimate times 1.2 at least the head-to-head one. Example: 0.2 and 0.22
             // give a blend of 0.21 and fair odds of 4.76, so a price of 4.2 gives "L".
-            for (int i = 6; i <= 8; i++) if (TESZTnyelvek1[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
-                    if (TESZTnyelvek1[i] > 0 && DBFTHFu[i] < 0.25 && TESZTnyelvek1[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
-            for (int i = 15; i <= 17; i++) if (TESZTnyelvek1[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
-                    if (TESZTnyelvek1[i] > 0 && DBFTHFu[i] < 0.25 && TESZTnyelvek1[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
-            for (int i = 11; i <= 12; i++) if (TESZTnyelvek1[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
-                    if (TESZTnyelvek1[i] > 0 && DBFTHFu[i] < 0.25 && TESZTnyelvek1[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
-            for (int i = 28; i <= 29; i++) if (TESZTnyelvek1[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
-                    if (TESZTnyelvek1[i] > 0 && DBFTHFu[i] < 0.25 && TESZTnyelvek1[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
-            for (int i = 32; i <= 38; i++) if (TESZTnyelvek1[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
-                    if (TESZTnyelvek1[i] > 0 && DBFTHFu[i] < 0.25 && TESZTnyelvek1[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
-            for (int i = 24; i <= 25; i++) if (TESZTnyelvek1[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
-                    if (TESZTnyelvek1[i] > 0 && DBFTHFu[i] < 0.25 && TESZTnyelvek1[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
-            for (int i = 56; i <= 72; i++) if (TESZTnyelvek1[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
-                    if (TESZTnyelvek1[i] > 0 && DBFTHFu[i] < 0.25 && TESZTnyelvek1[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
-            for (int i = 40; i <= 41; i++) if (TESZTnyelvek1[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
-                    if (TESZTnyelvek1[i] > 0 && DBFTHFu[i] < 0.25 && TESZTnyelvek1[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
+            for (int i = 6; i <= 8; i++) if (backodds[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
+                    if (backodds[i] > 0 && DBFTHFu[i] < 0.25 && backodds[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
+            for (int i = 15; i <= 17; i++) if (backodds[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
+                    if (backodds[i] > 0 && DBFTHFu[i] < 0.25 && backodds[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
+            for (int i = 11; i <= 12; i++) if (backodds[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
+                    if (backodds[i] > 0 && DBFTHFu[i] < 0.25 && backodds[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
+            for (int i = 28; i <= 29; i++) if (backodds[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
+                    if (backodds[i] > 0 && DBFTHFu[i] < 0.25 && backodds[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
+            for (int i = 32; i <= 38; i++) if (backodds[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
+                    if (backodds[i] > 0 && DBFTHFu[i] < 0.25 && backodds[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
+            for (int i = 24; i <= 25; i++) if (backodds[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
+                    if (backodds[i] > 0 && DBFTHFu[i] < 0.25 && backodds[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
+            for (int i = 56; i <= 72; i++) if (backodds[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
+                    if (backodds[i] > 0 && DBFTHFu[i] < 0.25 && backodds[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
+            for (int i = 40; i <= 41; i++) if (backodds[i] > DBFTHFp[i] && DBFTHFu[i] > 0.7 && FTHFf[i] * 1.2 > FTHfP[i]) Otipus[i] = "B"; else
+                    if (backodds[i] > 0 && DBFTHFu[i] < 0.25 && backodds[i] < DBFTHFp[i] && FTHfP[i] * 1.2 >= FTHFf[i]) Otipus[i] = "L";
             #endregion
 
             #region Matchodds dödirektedge
@@ -1464,9 +1464,9 @@ namespace tippcalc {
             // and Away counts must also lean the same way. When two outcomes share the extreme
             // price, both can be flagged.
             for (int i = 6; i <= 8; i++)
-                if (TESZTnyelvek1[8] * TESZTnyelvek1[6] * TESZTnyelvek1[7] == 0) Octip[i] = "";
-                else if (Math.Max(Math.Max(TESZTnyelvek1[6], TESZTnyelvek1[7]), TESZTnyelvek1[8]) == TESZTnyelvek1[i] && TESZTnyelvek1[i] > DBFTHFp[i] && FTHf[i] >= FTHfp[i]) Octip[i] = "Back";
-                else if (Math.Min(Math.Min(TESZTnyelvek1[6], TESZTnyelvek1[7]), TESZTnyelvek1[8]) == TESZTnyelvek1[i] && TESZTnyelvek1[i] < DBFTHFp[i] && FTHf[i] <= FTHfp[i] && FTHFf[i] <= FTHfP[i]) Octip[i] = "Lay";
+                if (backodds[8] * backodds[6] * backodds[7] == 0) Octip[i] = "";
+                else if (Math.Max(Math.Max(backodds[6], backodds[7]), backodds[8]) == backodds[i] && backodds[i] > DBFTHFp[i] && FTHf[i] >= FTHfp[i]) Octip[i] = "Back";
+                else if (Math.Min(Math.Min(backodds[6], backodds[7]), backodds[8]) == backodds[i] && backodds[i] < DBFTHFp[i] && FTHf[i] <= FTHfp[i] && FTHFf[i] <= FTHfP[i]) Octip[i] = "Lay";
 
             #endregion
             #region Halftimeres
@@ -1474,18 +1474,18 @@ namespace tippcalc {
             // Same rule as full-time match odds, applied to the half-time slots 15-17. It needs
             // all three half-time prices.
             for (int i = 15; i <= 17; i++)
-                if (TESZTnyelvek1[15] * TESZTnyelvek1[16] * TESZTnyelvek1[17] == 0) Octip[i] = "";
-                else if (Math.Max(Math.Max(TESZTnyelvek1[15], TESZTnyelvek1[16]), TESZTnyelvek1[17]) == TESZTnyelvek1[i] && TESZTnyelvek1[i] > DBFTHFp[i] && FTHf[i] >= FTHfp[i]) Octip[i] = "Back";
-                else if (Math.Min(Math.Min(TESZTnyelvek1[15], TESZTnyelvek1[16]), TESZTnyelvek1[17]) == TESZTnyelvek1[i] && TESZTnyelvek1[i] < DBFTHFp[i] && FTHf[i] <= FTHfp[i] && FTHFf[i] <= FTHfP[i]) Octip[i] = "Lay";
+                if (backodds[15] * backodds[16] * backodds[17] == 0) Octip[i] = "";
+                else if (Math.Max(Math.Max(backodds[15], backodds[16]), backodds[17]) == backodds[i] && backodds[i] > DBFTHFp[i] && FTHf[i] >= FTHfp[i]) Octip[i] = "Back";
+                else if (Math.Min(Math.Min(backodds[15], backodds[16]), backodds[17]) == backodds[i] && backodds[i] < DBFTHFp[i] && FTHf[i] <= FTHfp[i] && FTHFf[i] <= FTHfP[i]) Octip[i] = "Lay";
             #endregion
             #region DNBdodirektedge
 
             // Draw no bet has two outcomes, so Back is weighed only on the longer price and Lay
             // only on the shorter one. Both prices must be quoted.
             for (int i = 11; i <= 12; i++)
-                if (TESZTnyelvek1[11] * TESZTnyelvek1[12] == 0) Octip[i] = "";
-                else if (Math.Max(TESZTnyelvek1[11], TESZTnyelvek1[12]) == TESZTnyelvek1[i] && TESZTnyelvek1[i] > DBFTHFp[i] && FTHf[i] >= FTHfp[i]) Octip[i] = "Back";
-                else if (Math.Min(TESZTnyelvek1[11], TESZTnyelvek1[12]) == TESZTnyelvek1[i] && TESZTnyelvek1[i] < DBFTHFp[i] && FTHf[i] <= FTHfp[i] && FTHFf[i] <= FTHfP[i]) Octip[i] = "Lay";
+                if (backodds[11] * backodds[12] == 0) Octip[i] = "";
+                else if (Math.Max(backodds[11], backodds[12]) == backodds[i] && backodds[i] > DBFTHFp[i] && FTHf[i] >= FTHfp[i]) Octip[i] = "Back";
+                else if (Math.Min(backodds[11], backodds[12]) == backodds[i] && backodds[i] < DBFTHFp[i] && FTHf[i] <= FTHfp[i] && FTHFf[i] <= FTHfP[i]) Octip[i] = "Lay";
             #endregion
             #region BTS
 
@@ -1495,8 +1495,8 @@ namespace tippcalc {
             // The price must undercut all three fair odds: blended, home/away (FTU) and
             // head-to-head (FTHFu).
             for (int i = 28; i <= 29; i++)
-                if (TESZTnyelvek1[28] * TESZTnyelvek1[29] == 0) Octip[i] = "";
-                else if (Math.Min(TESZTnyelvek1[28], TESZTnyelvek1[29]) == TESZTnyelvek1[i] && TESZTnyelvek1[i] < DBFTHFp[i] && FTHf[i] <= FTHfp[i] && TESZTnyelvek1[i] < FTU[i] && TESZTnyelvek1[i] < FTHFu[i]) Octip[i] = "Lay";
+                if (backodds[28] * backodds[29] == 0) Octip[i] = "";
+                else if (Math.Min(backodds[28], backodds[29]) == backodds[i] && backodds[i] < DBFTHFp[i] && FTHf[i] <= FTHfp[i] && backodds[i] < FTU[i] && backodds[i] < FTHFu[i]) Octip[i] = "Lay";
             #endregion
 
             #endregion
@@ -1505,15 +1505,15 @@ namespace tippcalc {
             // Under 1.5 and 2.5 are flagged Lay only inside the window DBFTHFp > price >= FTU.
             // Example: with FTU 1.8 and blended fair 2.0, a price of 1.9 qualifies. An unquoted
             // price of 0 can never reach FTU, which is at least 1.
-            if (TESZTnyelvek1[33] < DBFTHFp[33] && TESZTnyelvek1[33] >= FTU[33]) Octip[33] = "Lay";
-            if (TESZTnyelvek1[34] < DBFTHFp[34] && TESZTnyelvek1[34] >= FTU[34]) Octip[34] = "Lay";
+            if (backodds[33] < DBFTHFp[33] && backodds[33] >= FTU[33]) Octip[33] = "Lay";
+            if (backodds[34] < DBFTHFp[34] && backodds[34] >= FTU[34]) Octip[34] = "Lay";
 
             // Under 3.5 to 6.5 are flagged Back only inside the mirror window DBFTHFp < price <=
             // FTU.
-            if (TESZTnyelvek1[35] > DBFTHFp[35] && TESZTnyelvek1[35] <= FTU[35]) Octip[35] = "Back";
-            if (TESZTnyelvek1[36] > DBFTHFp[36] && TESZTnyelvek1[36] <= FTU[36]) Octip[36] = "Back";
-            if (TESZTnyelvek1[37] > DBFTHFp[37] && TESZTnyelvek1[37] <= FTU[37]) Octip[37] = "Back";
-            if (TESZTnyelvek1[38] > DBFTHFp[38] && TESZTnyelvek1[38] <= FTU[38]) Octip[38] = "Back";
+            if (backodds[35] > DBFTHFp[35] && backodds[35] <= FTU[35]) Octip[35] = "Back";
+            if (backodds[36] > DBFTHFp[36] && backodds[36] <= FTU[36]) Octip[36] = "Back";
+            if (backodds[37] > DBFTHFp[37] && backodds[37] <= FTU[37]) Octip[37] = "Back";
+            if (backodds[38] > DBFTHFp[38] && backodds[38] <= FTU[38]) Octip[38] = "Back";
 
 
             #endregion
@@ -1522,8 +1522,8 @@ namespace tippcalc {
             // Win both halves follows the both-teams-to-score pattern: Lay only, on the cheaper
             // side, and only when both sides are quoted.
             for (int i = 24; i <= 25; i++)
-                if (TESZTnyelvek1[24] * TESZTnyelvek1[25] == 0) Octip[i] = "";
-                else if (Math.Min(TESZTnyelvek1[24], TESZTnyelvek1[25]) == TESZTnyelvek1[i] && TESZTnyelvek1[i] < DBFTHFp[i] && FTHf[i] <= FTHfp[i] && TESZTnyelvek1[i] < FTU[i] && TESZTnyelvek1[i] < FTHFu[i]) Octip[i] = "Lay";
+                if (backodds[24] * backodds[25] == 0) Octip[i] = "";
+                else if (Math.Min(backodds[24], backodds[25]) == backodds[i] && backodds[i] < DBFTHFp[i] && FTHf[i] <= FTHfp[i] && backodds[i] < FTU[i] && backodds[i] < FTHFu[i]) Octip[i] = "Lay";
             #endregion
             #region CS
 
@@ -1532,22 +1532,22 @@ namespace tippcalc {
                 // exchange 9.0 against fair 13.0 gives 8 / 12 - 1 = -0.333, which is below -0.25
                 // and qualifies for Lay. Fair odds of exactly 1 divide by zero and give infinity
                 // or NaN, and no comparison on those passes.
-                double cssignif = (TESZTnyelvek1[i] - 1) / (DBFTHFp[i] - 1) - 1;
+                double cssignif = (backodds[i] - 1) / (DBFTHFp[i] - 1) - 1;
                 // A score that already occurred in the head-to-head is never flagged, and neither
                 // is an unquoted one. Otherwise Lay needs three things: a blended probability
                 // under 10%, a price of at most 25, and a price at least 25% below fair on the net
                 // scale. Slot 72 never receives a price in the fetch above, so it always ends up
                 // blank.
-                if (FTHFU[i] > 0|| TESZTnyelvek1[i] == 0) Octip[i] = ""; else
-                    if (DBFTHFu[i] < 0.1&& TESZTnyelvek1[i] <= 25 && TESZTnyelvek1[i] < DBFTHFp[i] && cssignif < -0.25) Octip[i] = "Lay";
+                if (FTHFU[i] > 0|| backodds[i] == 0) Octip[i] = ""; else
+                    if (DBFTHFu[i] < 0.1&& backodds[i] <= 25 && backodds[i] < DBFTHFp[i] && cssignif < -0.25) Octip[i] = "Lay";
 
             }
             #endregion
             #region DODIFIRSTGOAL
 
             for (int i = 40; i <= 41; i++) {
-                double cssignif = (TESZTnyelvek1[i] - 1) / (DBFTHFp[i] - 1) - 1;
-                if (TESZTnyelvek1[i] == 0) Octip[i] = ""; else
+                double cssignif = (backodds[i] - 1) / (DBFTHFp[i] - 1) - 1;
+                if (backodds[i] == 0) Octip[i] = ""; else
                 // Both directions need the Home count to be within 15% of the Home/Away average.
                 // Example: Home 6 and Away 4 give an average of 5 and a ratio of 1.2, so there is
                 // no flag. Home 5 and Away 4 give an average of 4.5 and a ratio of 1.11, which is
@@ -1566,70 +1566,70 @@ namespace tippcalc {
             // as Lay. No flag gives NaN, which the grid shows as an empty cell.
             for (int i = 6; i <= 8; i++)
                 if (Octip[i] == "") Ostatod[i] = Double.NaN;
-                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / TESZTnyelvek1[i], 4);
-                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / TESZTnyelvek1[i]), 4);
+                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / backodds[i], 4);
+                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / backodds[i]), 4);
                 else Ostatod[i] = Double.NaN;
             #endregion
             #region ht
             for (int i = 15; i <= 17; i++)
                 if (Octip[i] == "") Ostatod[i] = Double.NaN;
-                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / TESZTnyelvek1[i], 4);
-                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / TESZTnyelvek1[i]), 4);
+                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / backodds[i], 4);
+                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / backodds[i]), 4);
                 else Ostatod[i] = Double.NaN;
             #endregion
             #region dnb
             for (int i = 11; i <= 12; i++)
                 if (Octip[i] == "") Ostatod[i] = Double.NaN;
-                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / TESZTnyelvek1[i], 4);
-                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / TESZTnyelvek1[i]), 4);
+                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / backodds[i], 4);
+                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / backodds[i]), 4);
                 else Ostatod[i] = Double.NaN;
             #endregion
             #region bts
             for (int i = 28; i <= 29; i++)
                 if (Octip[i] == "") Ostatod[i] = Double.NaN;
-                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / TESZTnyelvek1[i], 4);
-                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / TESZTnyelvek1[i]), 4);
+                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / backodds[i], 4);
+                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / backodds[i]), 4);
                 else Ostatod[i] = Double.NaN;
             #endregion
             #region dof
             for (int i = 40; i <= 41; i++)
                 if (Octip[i] == "") Ostatod[i] = Double.NaN;
-                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / TESZTnyelvek1[i], 4);
-                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / TESZTnyelvek1[i]), 4);
+                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / backodds[i], 4);
+                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / backodds[i]), 4);
                 else Ostatod[i] = Double.NaN;
             #endregion
             #region Under
             if (Octip[33] == "") Ostatod[33] = Double.NaN;
-            else if (Octip[33] == "Lay") Ostatod[33] = Math.Round(1 - (1 / TESZTnyelvek1[33]), 4);
+            else if (Octip[33] == "Lay") Ostatod[33] = Math.Round(1 - (1 / backodds[33]), 4);
             else Ostatod[33] = Double.NaN;
             if (Octip[34] == "") Ostatod[34] = Double.NaN;
-            else if (Octip[34] == "Lay") Ostatod[34] = Math.Round(1 - (1 / TESZTnyelvek1[34]), 4);
+            else if (Octip[34] == "Lay") Ostatod[34] = Math.Round(1 - (1 / backodds[34]), 4);
             else Ostatod[34] = Double.NaN;
             if (Octip[35] == "") Ostatod[35] = Double.NaN;
-            else if (Octip[35] == "Back") Ostatod[35] = Math.Round(1 / TESZTnyelvek1[35], 4);
+            else if (Octip[35] == "Back") Ostatod[35] = Math.Round(1 / backodds[35], 4);
             else Ostatod[35] = Double.NaN;
             if (Octip[36] == "") Ostatod[36] = Double.NaN;
-            else if (Octip[36] == "Back") Ostatod[36] = Math.Round(1 / TESZTnyelvek1[36], 4);
+            else if (Octip[36] == "Back") Ostatod[36] = Math.Round(1 / backodds[36], 4);
             else Ostatod[36] = Double.NaN;
             if (Octip[37] == "") Ostatod[37] = Double.NaN;
-            else if (Octip[37] == "Back") Ostatod[37] = Math.Round(1 / TESZTnyelvek1[37], 4);
+            else if (Octip[37] == "Back") Ostatod[37] = Math.Round(1 / backodds[37], 4);
             else Ostatod[37] = Double.NaN;
             if (Octip[38] == "") Ostatod[38] = Double.NaN;
-            else if (Octip[38] == "Back") Ostatod[38] = Math.Round(1 / TESZTnyelvek1[38], 4);
+            else if (Octip[38] == "Back") Ostatod[38] = Math.Round(1 / backodds[38], 4);
             else Ostatod[38] = Double.NaN;
             #endregion
             #region WBH
             for (int i = 24; i <= 25; i++)
                 if (Octip[i] == "") Ostatod[i] = Double.NaN;
-                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / TESZTnyelvek1[i], 4);
-                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / TESZTnyelvek1[i]), 4);
+                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / backodds[i], 4);
+                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / backodds[i]), 4);
                 else Ostatod[i] = Double.NaN;
             #endregion            
             #region cs
             for (int i = 56; i <= 72; i++)
                 if (Octip[i] == "") Ostatod[i] = Double.NaN;
-                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / TESZTnyelvek1[i], 4);
-                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / TESZTnyelvek1[i]), 4);
+                else if (Octip[i] == "Back") Ostatod[i] = Math.Round(1 / backodds[i], 4);
+                else if (Octip[i] == "Lay") Ostatod[i] = Math.Round(1 - (1 / backodds[i]), 4);
                 else Ostatod[i] = Double.NaN;
             #endregion
 
@@ -1704,7 +1704,7 @@ namespace tippcalc {
             // n selects the statistics slot shown in this row. The row order here must stay in
             // step with the switch in the save handler.
             int n = 6;
-            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             // Columns 1-12 are greyed except the spacer positions 6 and 10.
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
@@ -1714,7 +1714,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[17].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[18].Style.BackColor = Color.FromArgb(255, 255, 255, 0);
             n++;
-            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1723,7 +1723,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[17].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[18].Style.BackColor = Color.FromArgb(255, 255, 255, 0);
             n++;
-            dataGridView1.Rows.Add("Draw", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add("Draw", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1737,7 +1737,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style = style;
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 255, 153);
             n = 15;
-            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1746,7 +1746,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[17].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[18].Style.BackColor = Color.FromArgb(255, 255, 255, 0);
             n++;
-            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1755,7 +1755,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[17].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[18].Style.BackColor = Color.FromArgb(255, 255, 255, 0);
             n++;
-            dataGridView1.Rows.Add("Draw", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add("Draw", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1769,7 +1769,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style = style;
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 255, 153);
             n = 11;
-            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1778,7 +1778,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[17].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[18].Style.BackColor = Color.FromArgb(255, 255, 255, 0);
             n++;
-            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1792,7 +1792,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style = style;
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 255, 153);
             n = 28;
-            dataGridView1.Rows.Add("Yes", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add("Yes", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1801,7 +1801,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[17].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[18].Style.BackColor = Color.FromArgb(255, 255, 255, 0);
             n++;
-            dataGridView1.Rows.Add("No", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add("No", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1817,7 +1817,7 @@ namespace tippcalc {
             for (n = 33; n <= 38; n++) {
                 // The label is derived from the slot: n = 33 gives "U 1.5", n = 38 gives "U 6.5".
                 // Slot 32, at most zero goals, is computed but never shown.
-                dataGridView1.Rows.Add("U " + (n - 31.5).ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+                dataGridView1.Rows.Add("U " + (n - 31.5).ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
                 for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1832,7 +1832,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style = style;
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 255, 153);
             n = 24;
-            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1841,7 +1841,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[17].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[18].Style.BackColor = Color.FromArgb(255, 255, 255, 0);
             n++;
-            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add(f.dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString(), Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1911,7 +1911,7 @@ namespace tippcalc {
                         scoreLabel = "AUCS";
                         break;
                 }
-                dataGridView1.Rows.Add(scoreLabel, Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+                dataGridView1.Rows.Add(scoreLabel, Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
                 for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
                 dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1926,7 +1926,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style = style;
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 255, 153);
             n = 40;
-            dataGridView1.Rows.Add("U 1.5", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add("U 1.5", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
@@ -1935,7 +1935,7 @@ namespace tippcalc {
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[17].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[18].Style.BackColor = Color.FromArgb(255, 255, 255, 0);
             n++;
-            dataGridView1.Rows.Add("O 1.5", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(TESZTnyelvek1[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
+            dataGridView1.Rows.Add("O 1.5", Math.Round(FTHf[n], 2), Math.Round(FTHfp[n], 2), Math.Round(FTD[n], 2), Math.Round(FTHfP[n] * 100, 2).ToString(), Math.Round(FTU[n], 2), "", Math.Round(FTHFU[n], 2), Math.Round(FTHFf[n] * 100, 2).ToString() + "%", Math.Round(FTHFu[n], 2), "", Math.Round(DBFTHFu[n] * 100, 2).ToString() + "%", Math.Round(DBFTHFp[n], 2), Math.Round(backodds[n], 2), Otipus[n], "", Octip[n], (!double.IsNaN(Ostatod[n]) ? (100 * Ostatod[n]).ToString() + "%" : ""), (!double.IsNaN(Osignif[n]) ? (100 * Osignif[n]).ToString() + "%" : ""));
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[0].Style.BackColor = Color.FromArgb(255, 255, 204, 0);
             for (int i = 1; i <= 12; i++) if (i != 6 && i != 10) dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[i].Style.BackColor = Color.FromArgb(255, 192, 192, 192);
             dataGridView1.Rows[dataGridView1.Rows.Count - 1].Cells[13].Style.BackColor = Color.FromArgb(255, 204, 255, 204);
