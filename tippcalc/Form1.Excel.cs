@@ -29,13 +29,13 @@ namespace tippcalc
                     // characters (the seconds) are then cut, so a time "20:30:00" ends up as
                     // "2030". A trailing '.' on the date part is dropped. The value must contain a
                     // space between date and time, or Split(' ')[1] throws into the outer catch.
-                    string datum = dataGridView1.SelectedRows[0].Cells[1].Value.ToString().Replace("-", ".").Replace(":", "");
+                    string datum = dataGridView1.SelectedRows[0].Cells["datum"].Value.ToString().Replace("-", ".").Replace(":", "");
                     datum = datum.Substring(0, datum.Length - 2);
                     string elsod = datum.Split(' ')[0];
                     if (elsod.Substring(elsod.Length - 1, 1) == ".") elsod = elsod.Substring(0, elsod.Length - 1);
                     datum = elsod + " " + datum.Split(' ')[1];
                     string fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal),
-    datum + " " + dataGridView1.SelectedRows[0].Cells[2].Value.ToString() + " - " + dataGridView1.SelectedRows[0].Cells[3].Value.ToString() + ".xlsx");
+    datum + " " + dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString() + " - " + dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString() + ".xlsx");
                     // The overwrite flag replaces an earlier workbook for the same match, so
                     // anything edited in it is lost.
                     System.IO.File.Copy(Path.Combine(Directory.GetCurrentDirectory(), "default.xlsx"), fileName, true);
@@ -54,8 +54,8 @@ namespace tippcalc
                         // Interop worksheet indexes start at 1. Sheet 3 gets the team names here
                         // and the odds later.
                         sheet1 = theWorkbook.Worksheets[3];
-                        sheet1.Cells[1, "A"] = dataGridView1.SelectedRows[0].Cells[2].Value.ToString();
-                        sheet1.Cells[2, "A"] = dataGridView1.SelectedRows[0].Cells[3].Value.ToString();
+                        sheet1.Cells[1, "A"] = dataGridView1.SelectedRows[0].Cells["team1"].Value.ToString();
+                        sheet1.Cells[2, "A"] = dataGridView1.SelectedRows[0].Cells["team2"].Value.ToString();
                         sheet1 = theWorkbook.Worksheets[7];
 
 

@@ -536,7 +536,7 @@ namespace tippcalc
                     }
                 }
             }
-            dataGridView1.Sort(dataGridView1.Columns[1], ListSortDirection.Ascending);
+            dataGridView1.Sort(dataGridView1.Columns["datum"], ListSortDirection.Ascending);
             dataGridView1.SelectionChanged += new EventHandler(dataGridView1_SelectionChanged);
         }
         

@@ -284,7 +284,7 @@ namespace tippcalc
                                         // country not listed for its csoport gets no row at all.
                                         // Every row carries the flag, local start time, both team
                                         // names, the league id, the event id, the nemjo image and
-                                        // 2. Column 1 (the start time) is what the grid is sorted
+                                        // 2. The start time (datum) is what the grid is sorted
                                         // on below.
                                         if (rdr["csoport"].ToString() == "1")
                                         {
@@ -446,7 +446,7 @@ namespace tippcalc
 
                 // Clears the default selection the grid makes while rows are added.
                 dataGridView1.ClearSelection();
-            dataGridView1.Sort(dataGridView1.Columns[1], System.ComponentModel.ListSortDirection.Ascending);
+            dataGridView1.Sort(dataGridView1.Columns["datum"], System.ComponentModel.ListSortDirection.Ascending);
             dataGridView1.SelectionChanged += dataGridView1_SelectionChanged;
 
             // This runs after the handler is reattached, so selecting the first row fires
@@ -519,10 +519,10 @@ namespace tippcalc
                     for (int i = 0; i < dataGridView1.Rows.Count; i++)
                     {
 
-                        // Cells 2 and 3 hold the team names. A match is marked when either team
-                        // name equals a flagged name exactly, with case and spacing counted. Only
-                        // unmarked matches are queued for the background check.
-                        if (nemjok.ContainsKey(dataGridView1.Rows[i].Cells[2].Value.ToString()) || nemjok.ContainsKey(dataGridView1.Rows[i].Cells[3].Value.ToString()))
+                        // A match is marked when either team name equals a flagged name exactly,
+                        // with case and spacing counted. Only unmarked matches are queued for the
+                        // background check.
+                        if (nemjok.ContainsKey(dataGridView1.Rows[i].Cells["team1"].Value.ToString()) || nemjok.ContainsKey(dataGridView1.Rows[i].Cells["team2"].Value.ToString()))
                         {
                             dataGridView1.Rows[i].Cells["joe"].Value = Properties.Resources.nemjo;
                         }
@@ -534,8 +534,8 @@ namespace tippcalc
                             // it.
                             mj.sorszam = i;
                             mj.apitip = dataGridView1.Rows[i].Cells["apitipus"].Value.ToString();
-                            mj.team1 = dataGridView1.Rows[i].Cells[2].Value.ToString();
-                            mj.team2 = dataGridView1.Rows[i].Cells[3].Value.ToString();
+                            mj.team1 = dataGridView1.Rows[i].Cells["team1"].Value.ToString();
+                            mj.team2 = dataGridView1.Rows[i].Cells["team2"].Value.ToString();
                             list1.Add(mj);
                         }
 

@@ -1978,7 +1978,7 @@ namespace tippcalc {
                     // Only the first space-separated token of the date cell is used, with dashes
                     // turned into dots. It must then match yyyy.MM.dd. exactly, including the
                     // trailing dot. Any other shape throws FormatException, and nothing is saved.
-                    DateTime _date = DateTime.ParseExact(f.dataGridView1.SelectedRows[0].Cells[1].Value.ToString().Split(' ')[0].Replace("-", "."), "yyyy.MM.dd.", CultureInfo.InvariantCulture);
+                    DateTime _date = DateTime.ParseExact(f.dataGridView1.SelectedRows[0].Cells["datum"].Value.ToString().Split(' ')[0].Replace("-", "."), "yyyy.MM.dd.", CultureInfo.InvariantCulture);
 
                     // Header and spacer rows are added with only cell 0 set, so their Column14
                     // value is null and they are skipped. Every data row carries a number there, 0
